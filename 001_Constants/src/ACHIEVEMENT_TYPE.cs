@@ -1,0 +1,6 @@
+public enum ACHIEVEMENT_TYPE
+{
+	INSTANT,
+	LEVEL,
+	GAME
+}

@@ -1,0 +1,5 @@
+public enum AdsBannerSize
+{
+	Size320x50,
+	Size728x90
+}

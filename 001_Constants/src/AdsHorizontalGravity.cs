@@ -1,0 +1,6 @@
+public enum AdsHorizontalGravity
+{
+	Left,
+	Right,
+	Center
+}

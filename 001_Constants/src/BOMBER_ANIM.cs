@@ -1,0 +1,9 @@
+public enum BOMBER_ANIM
+{
+	NO = -1,
+	MOVE,
+	ATTACK,
+	DEATH_START,
+	DEATH_LOOP,
+	ALL
+}

@@ -1,0 +1,12 @@
+public enum DRACULA_PHASE
+{
+	NO = -1,
+	IDLE,
+	IDLE_1,
+	IDLE_2,
+	IDLE_3,
+	IDLE_4,
+	DEATH,
+	DEATH_END,
+	ALL
+}

@@ -1,0 +1,7 @@
+public enum FINAL_SHELF_POSITION
+{
+	TOP,
+	MIDDLE,
+	BOTTOM,
+	TOTAL
+}

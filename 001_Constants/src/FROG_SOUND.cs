@@ -1,0 +1,7 @@
+public enum FROG_SOUND
+{
+	JUMP,
+	ATTACK,
+	CHEW,
+	SPLIT
+};

@@ -1,0 +1,8 @@
+public enum GAME_PHASE
+{
+	MENU,
+	START_LEVEL,
+	PLAY,
+	PAUSE,
+	END_LEVEL
+}

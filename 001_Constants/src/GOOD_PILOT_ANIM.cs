@@ -1,0 +1,7 @@
+public enum GOOD_PILOT_ANIM
+{
+	NO = -1,
+	MOVE,
+	ATTACK,
+	ALL
+}

@@ -1,0 +1,5 @@
+public enum IF_ALIGN
+{
+	VERTICAL,
+	HORIZONTAL
+}

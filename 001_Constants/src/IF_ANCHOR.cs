@@ -1,0 +1,12 @@
+public enum IF_ANCHOR : byte
+{
+	UpperLeft,
+	UpperCenter,
+	UpperRight,
+	MiddleLeft,
+	MiddleCenter,
+	MiddleRight,
+	LowerLeft,
+	LowerCenter,
+	LowerRight
+}

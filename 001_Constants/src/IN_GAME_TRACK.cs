@@ -1,0 +1,6 @@
+public enum IN_GAME_TRACK
+{
+	MAIN,
+	VICTORY,
+	LOSE
+}
