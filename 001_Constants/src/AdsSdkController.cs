@@ -2,10 +2,8 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using ChartboostSDK;
-using Dormetro.Common;
 using UnityEngine.Advertisements;
 using UnityEngine;
-using UnityEngine.UI;
 using GoogleMobileAds.Api;
 
 

@@ -1,0 +1,5 @@
+[System.Serializable]
+public class EnemyAppearance
+{
+	public ENEMY_TYPE enemyType;
+}

@@ -1,0 +1,3 @@
+public class IF_ButtonColor3x1 : IF_ButtonColor1x1
+{
+}

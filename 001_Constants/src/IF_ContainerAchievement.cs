@@ -1,0 +1,3 @@
+public class IF_ContainerAchievement : IF_Container
+{
+}

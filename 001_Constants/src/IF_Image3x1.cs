@@ -1,0 +1,13 @@
+using UnityEngine;
+
+// A horizontally stretched bar.
+[RequireComponent(typeof(Renderer))]
+public class IF_Image3x1 : IF_ElementSized
+{
+	// Keeps the left edge (left) or the right edge in place.
+	public void SetNewWidth(float width, bool left) {
+		float delta=width-size.x;
+		_center.x+=left?delta*0.5f:-delta*0.5f;
+		size.x=width;
+	}
+}

@@ -1,0 +1,15 @@
+public enum STAT_COIN
+{
+	UNDEFINED = -1,
+	HANDFUL,
+	POUCH,
+	POT,
+	CHEST,
+	HEAP,
+	DONATE_3,
+	DONATE_5,
+	UPGRADE,
+	SECRET_1,
+	SECRET_2,
+	SECRET_3
+}

@@ -1,0 +1,8 @@
+public enum STAT_START
+{
+	UNDEFINED = -1,
+	SHOP_1_2,
+	SHOP_3,
+	MORE_CHARGES,
+	EQUIPMENT_1_2
+}

@@ -1,0 +1,3 @@
+public class SpecialButton : IF_ButtonColor1x1
+{
+}
