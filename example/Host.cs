@@ -24,25 +24,32 @@ public static class Host
 		IF_ElementSized element;
 		switch(words[0]) {
 		case "tap":
-			if(words.Length==2 && (element=Target(words[1]))!=null) {
-				Tap(Pixel(element));
+			if(words.Length==2) {
+				if((element=Target(words[1]))!=null) {
+					Tap(Pixel(element));
+				}
 				return;
 			}
 			break;
 		case "drag":
-			if(words.Length==4 && Number(words[2], out a) && Number(words[3], out b) && (element=Target(words[1]))!=null) {
-				Vector2 p=Pixel(element);
-				Vector2 d=new Vector2(a, b)/InputManager.pixelSize;
-				Touch(p, Vector2.zero, TouchPhase.Began);
-				Touch(p+d, d, TouchPhase.Moved);
-				Touch(p+d, d, TouchPhase.Ended);
+			if(words.Length==4 && Number(words[2], out a) && Number(words[3], out b)) {
+				if((element=Target(words[1]))!=null) {
+					// The release keeps the move's delta: a flick, as the list's inertia expects.
+					Vector2 p=Pixel(element);
+					Vector2 d=new Vector2(a, b)/InputManager.pixelSize;
+					Touch(p, Vector2.zero, TouchPhase.Began);
+					Touch(p+d, d, TouchPhase.Moved);
+					Touch(p+d, d, TouchPhase.Ended);
+				}
 				return;
 			}
 			break;
 		case "wheel":
-			if(words.Length==3 && Number(words[2], out a) && (element=Target(words[1]))!=null) {
-				EngineHost.SetScroll(Pixel(element), a);
-				EngineHost.Step();
+			if(words.Length==3 && Number(words[2], out a)) {
+				if((element=Target(words[1]))!=null) {
+					EngineHost.SetScroll(Pixel(element), a);
+					EngineHost.Step();
+				}
 				return;
 			}
 			break;

@@ -65,11 +65,11 @@ public static class MenuScene
 
 	static void BuildMain(InterfaceAPvDZ ui, Transform menu) {
 		ui.coins=new IF_Text[] { Text("coins_0", menu, 3.8f, 3.7f, 200, 50, "0"), null };
-		Button<IF_ButtonColor1x1>("play", menu, -2.5f, 1f, 300, 100, IF_ACTION.BUTTON_SHOW, 0, IF_MENU_ID.LOCATION);
-		Transform shop=Button<IF_ButtonColor1x1>("shop", menu, 0, 1f, 300, 100, IF_ACTION.BUY_ITEMS, 0, IF_MENU_ID.SHOP).transform;
-		Transform badge=Add<IF_Image1x1>("shop_badge", shop, 1.2f, 0.1f, 60, 60).transform;
+		Button<IF_ButtonColor1x1>("play", menu, -2.6f, 1f, 220, 100, IF_ACTION.BUTTON_SHOW, 0, IF_MENU_ID.LOCATION);
+		Transform shop=Button<IF_ButtonColor1x1>("shop", menu, 0, 1f, 220, 100, IF_ACTION.BUY_ITEMS, 0, IF_MENU_ID.SHOP).transform;
+		Transform badge=Add<IF_Image1x1>("shop_badge", shop, 0.9f, 0.1f, 60, 60).transform;
 		ui.shopEnabledCount=new IF_Text[] { Text("shop_count_0", badge, 0, 0, 60, 60, "") };
-		Transform sound=Button<IF_ButtonColor1x1>("sound", menu, 2.5f, 1f, 300, 100, IF_ACTION.SOUND_TOGGLE, 0, IF_MENU_ID.NONE).transform;
+		Transform sound=Button<IF_ButtonColor1x1>("sound", menu, 2.6f, 1f, 220, 100, IF_ACTION.SOUND_TOGGLE, 0, IF_MENU_ID.NONE).transform;
 		ui.soundIcons=new IF_ImageMulti1x1[] { Add<IF_ImageMulti1x1>("sound_icon_0", sound, 0, -0.18f, 64, 64) };
 		Button<IF_ButtonColor1x1>("click", menu, 0, -2.6f, 300, 100, IF_ACTION.NONE, 0, IF_MENU_ID.NONE);
 		// The secret code: three taps on the sunflower (CHEAT_CHEK finds its Cheat).
