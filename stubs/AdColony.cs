@@ -13,9 +13,4 @@ public static class AdColony {
 	public static void ShowVideoAd() {
 		Debug.Log("AdColony: ShowVideoAd: no video available, nothing shown");
 	}
-
-	public static void Reset() {
-		OnVideoFinished = null;
-		OnAdAvailabilityChange = null;
-	}
 }

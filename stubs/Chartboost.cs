@@ -72,18 +72,5 @@ namespace ChartboostSDK {
 		public static void showRewardedVideo(CBLocation location) {
 			Debug.Log("Chartboost: showRewardedVideo at " + location + ": nothing loaded, nothing shown");
 		}
-
-		// Drops every subscriber.
-		public static void Reset() {
-			didFailToLoadInterstitial = null; didDismissInterstitial = null; didCloseInterstitial = null;
-			didClickInterstitial = null; didCacheInterstitial = null; shouldDisplayInterstitial = null;
-			didDisplayInterstitial = null; didFailToLoadMoreApps = null; didDismissMoreApps = null;
-			didCloseMoreApps = null; didClickMoreApps = null; didCacheMoreApps = null; shouldDisplayMoreApps = null;
-			didDisplayMoreApps = null; didFailToRecordClick = null; didFailToLoadRewardedVideo = null;
-			didDismissRewardedVideo = null; didCloseRewardedVideo = null; didClickRewardedVideo = null;
-			didCacheRewardedVideo = null; shouldDisplayRewardedVideo = null; didCompleteRewardedVideo = null;
-			didDisplayRewardedVideo = null; didCacheInPlay = null; didFailToLoadInPlay = null;
-			didPauseClickForConfirmation = null; willDisplayVideo = null;
-		}
 	}
 }

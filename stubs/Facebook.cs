@@ -8,14 +8,12 @@ namespace Facebook {
 
 	public delegate void FacebookDelegate(FBResult result);
 
-	public enum HttpMethod { GET, POST, DELETE }
+	public enum HttpMethod { POST }
 
 	public class FBResult {
-		public string Text;
 		public string Error;
 
-		public FBResult(string text, string error = null) {
-			Text = text;
+		public FBResult(string error) {
 			Error = error;
 		}
 	}
@@ -35,7 +33,7 @@ namespace Facebook {
 		public static void Login(string scope, FacebookDelegate callback) {
 			Debug.Log("FB: Login (" + scope + "): refused, no sign-in service here");
 			if (callback != null) {
-				EngineHost.Later(() => callback(new FBResult(null, "login refused: no sign-in service here")));
+				EngineHost.Later(() => callback(new FBResult("login refused: no sign-in service here")));
 			}
 		}
 

@@ -6,7 +6,7 @@ using System.Linq;
 using UnityEngine;
 
 public class GooglePurchase {
-	public enum GooglePurchaseState { Purchased, Canceled, Refunded }
+	public enum GooglePurchaseState { Purchased }
 
 	public string productId;
 	public GooglePurchaseState purchaseState;
@@ -18,11 +18,6 @@ public class GooglePurchase {
 }
 
 public class GoogleSkuInfo {
-	public string productId;
-
-	public GoogleSkuInfo(string productId) {
-		this.productId = productId;
-	}
 }
 
 public static class GoogleIABManager {
@@ -77,7 +72,7 @@ public static class GoogleIAB {
 			string[] ids = skus.Distinct().ToArray();
 			List<GooglePurchase> purchases = ids.Where(owned.Contains)
 				.Select(id => new GooglePurchase(id, GooglePurchase.GooglePurchaseState.Purchased)).ToList();
-			List<GoogleSkuInfo> infos = ids.Select(id => new GoogleSkuInfo(id)).ToList();
+			List<GoogleSkuInfo> infos = ids.Select(id => new GoogleSkuInfo()).ToList();
 			GoogleIABManager.queryInventorySucceededEvent?.Invoke(purchases, infos);
 		});
 	}

@@ -10,7 +10,7 @@ namespace GoogleMobileAds.Api {
 		public static readonly AdSize SmartBanner = new AdSize();
 	}
 
-	public enum AdPosition { Top, Bottom }
+	public enum AdPosition { Top }
 
 	public class AdRequest {
 		public class Builder {
@@ -21,7 +21,6 @@ namespace GoogleMobileAds.Api {
 	}
 
 	public class AdFailedToLoadEventArgs : EventArgs {
-		public string Message;
 	}
 
 	public interface IInAppPurchaseResult {
@@ -87,8 +86,4 @@ namespace GoogleMobileAds.Api {
 
 public static class GoogleMobileAdsDemoScript {
 	public static string OutputMessage;
-
-	public static void Reset() {
-		OutputMessage = null;
-	}
 }

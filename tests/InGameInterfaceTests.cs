@@ -167,12 +167,12 @@ public class InGameInterfaceTests : MenuTest
 		Assert.Equal(removed, Removed());
 	}
 
+	// A locked lite build keeps the unlock button (the _isLite row above); Android, Facebook or an unlock remove it.
 	[Theory]
-	[InlineData(PLATFORM.PLATFORM_ANDROID, false, false)]
-	[InlineData(PLATFORM.PLATFORM_FACEBOOK, false, false)]
-	[InlineData(PLATFORM.GooglePlay_Lite, true, false)]
-	[InlineData(PLATFORM.GooglePlay_Lite, false, true)]
-	public void UnlockEverythingStaysOnlyInALockedLiteBuild(PLATFORM platform, bool unlocked, bool kept)
+	[InlineData(PLATFORM.PLATFORM_ANDROID, false)]
+	[InlineData(PLATFORM.PLATFORM_FACEBOOK, false)]
+	[InlineData(PLATFORM.GooglePlay_Lite, true)]
+	public void LiteUnlockEverythingGoesOnAndroidFacebookOrOnceUnlocked(PLATFORM platform, bool unlocked)
 	{
 		Platform("_isLite", true);
 		Platform("current", platform);
@@ -180,7 +180,7 @@ public class InGameInterfaceTests : MenuTest
 			Upgrade.Unlock();
 		}
 		Start();
-		Assert.Equal(kept, UI.platformGameObjects[4] != null);
+		Assert.True(UI.platformGameObjects[4] == null);
 	}
 
 	// Entries 10-12 stand in level 1 only (destroyed ones skipped); the unlock button goes once unlocked.

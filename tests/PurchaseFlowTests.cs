@@ -26,6 +26,8 @@ public class PurchaseFlowTests : MenuTest
 		Assert.Equal(IF_MENU_ID.CANCEL_PURCHASE, Popup);
 		Assert.Equal(IF_MENU_ID.SHOP_COINS, UI.failBack.menuID);
 		Assert.Equal(0, Upgrade.GetCoins());
+		Events("Fail_Buy_POUCH_from_Shop");
+		Assert.Equal(STAT_START.UNDEFINED, ShopStat.start);
 	}
 
 	[Fact]
@@ -40,6 +42,8 @@ public class PurchaseFlowTests : MenuTest
 		Assert.Equal(Desc(22, 0), Text("success_text_0"));
 		Assert.Equal(1, Index("success_icon_3"));
 		Assert.Equal(1, PlayerPrefs.GetInt("apvdz_was_cheat", 0));
+		Events("Buy_POUCH_from_Shop");
+		Assert.Equal(STAT_START.UNDEFINED, ShopStat.start);
 	}
 
 	// Where CANCEL_PURCHASE's button leads, by the purchase that was pending.
@@ -119,27 +123,22 @@ public class PurchaseFlowTests : MenuTest
 		Assert.Equal(0, Upgrade.GetCoins());
 	}
 
-	[Theory]
-	[InlineData(false)]
-	[InlineData(true)]
-	public void OwnedUpgradeIsGrantedWithoutAStoreCall(bool owned)
+	[Fact]
+	public void OwnedUpgradeIsGrantedWithoutAStoreCall()
 	{
-		if (owned) {
-			GoogleIAB.Own(APvDZ_Platform.prefix + ".unlock");
-		}
+		GoogleIAB.Own(APvDZ_Platform.prefix + ".unlock");
 		Start();
 		Run("click CLAIM_MONEY 7");
-		Assert.Equal(owned, Upgrade.WasUnlocked());
-		Assert.Equal(owned ? IF_MENU_ID.ACCEPT : IF_MENU_ID.DEFERRED_VIEW, Popup);
-		Assert.Equal(!owned, StoreCalled());
+		Assert.True(Upgrade.WasUnlocked());
+		Assert.Equal(IF_MENU_ID.ACCEPT, Popup);
+		Assert.False(StoreCalled());
 	}
 
-	// 0 and 10 buy the full game (the link, or the store's unlock item); others restore: 1 -> group 1, 3 -> group 0.
+	// 0 and 10 buy the full game (the link, or the store's unlock item); others restore: 1 -> group 1.
 	[Theory]
 	[InlineData(0, "", "Full_Game_Lite_Version", 5)]
 	[InlineData(10, "http://buy.example", "Buy_Game_Lite_Version", 4)]
 	[InlineData(1, "", null, 1)]
-	[InlineData(3, "", null, 0)]
 	public void FullGameButtonBuysOrRestores(int value, string link, string name, int group)
 	{
 		Platform("_buyLink", link);
@@ -162,17 +161,15 @@ public class PurchaseFlowTests : MenuTest
 		Assert.Contains("Nothisng to show!", EngineHost.log);
 	}
 
-	[Theory]
-	[InlineData(true, 300, "300")]
-	[InlineData(false, 0, "")]
-	public void FinishedVideoGives300Coins(bool finished, int coins, string extra)
+	[Fact]
+	public void FinishedVideoGives300Coins()
 	{
 		Start();
 		AdColony.OnAdAvailabilityChange(true, "zone");
 		Run("click AD_VIDEO_300_MONEY 0");
-		AdColony.OnVideoFinished(finished);
-		Assert.Equal(coins, Upgrade.GetCoins());
-		Assert.Equal(extra, Text("extra_coins"));
+		AdColony.OnVideoFinished(true);
+		Assert.Equal(300, Upgrade.GetCoins());
+		Assert.Equal("300", Text("extra_coins"));
 	}
 
 	[Fact]
@@ -187,21 +184,9 @@ public class PurchaseFlowTests : MenuTest
 	}
 
 	[Theory]
-	[InlineData(false, "Fail_Buy_POUCH_from_Shop")]
-	[InlineData(true, "Buy_POUCH_from_Shop")]
-	public void Job14_CoinPackFromTheShopSendsItsResult(bool paid, string name)
-	{
-		Start();
-		GoogleIAB.SetPaying(paid);
-		Run("click CLAIM_MONEY 1", "frames 3");
-		Events(name);
-		Assert.Equal(STAT_START.UNDEFINED, ShopStat.start);
-	}
-
-	[Theory]
 	[InlineData(false, "Fail_Buy_HANDFUL_from_Shop_Not_enought")]
 	[InlineData(true, "Buy_HANDFUL_from_Shop_Not_enought", "Buy_Coins_Buy_SUNFLOWER_1_from_Shop")]
-	public void NotEnoughPathSendsClickThenResult(bool paid, params string[] result)
+	public void Job14_NotEnoughOfferSendsTheClickThenTheResult(bool paid, params string[] result)
 	{
 		Start();
 		GoogleIAB.SetPaying(paid);

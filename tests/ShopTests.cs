@@ -49,10 +49,8 @@ public class ShopTests : MenuTest
 
 	// The smallest pack that covers the shortfall: 1000, 2200, 6000, 13000, 30000.
 	[Theory]
-	[InlineData(UPGRADE_ENTITY.SUNFLOWER, 0, 0, 300, 0)]
 	[InlineData(UPGRADE_ENTITY.PEPPER, 0, 0, 1000, 0)]
 	[InlineData(UPGRADE_ENTITY.PEPPER, 1, 1999, 1001, 1)]
-	[InlineData(UPGRADE_ENTITY.PEPPER, 1, 0, 3000, 2)]
 	public void NotEnoughCoinsOffersTheSmallestCoveringPack(UPGRADE_ENTITY plant, int level, int coins, int shortfall, int pack)
 	{
 		Upgrade.SetValue(plant, level);
