@@ -53,7 +53,7 @@ public class PlatformTests : GameTest
 	}
 
 	[Theory]
-	[InlineData(PLATFORM.GooglePlay_Paid, false, false, false, "com.zw.chili.commando", false, false)]
+	[InlineData(PLATFORM.Amazon_full, false, false, false, "apvsdzamazon", false, false)]
 	[InlineData(PLATFORM.GooglePlay_Lite, true, true, true, "iav", false, false)]
 	[InlineData(PLATFORM.iOS_Lite, false, false, true, "", true, false)]
 	[InlineData(PLATFORM.Web, false, false, false, "", true, true)]
