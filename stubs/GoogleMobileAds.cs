@@ -33,7 +33,8 @@ namespace GoogleMobileAds.Api {
 		string AndroidPublicKey { get; }
 	}
 
-	public class BannerView {
+	// What banners and interstitials share: the six ad events (never raised) and requests that never fill.
+	public abstract class AdView {
 		public event EventHandler<EventArgs> AdLoaded;
 		public event EventHandler<AdFailedToLoadEventArgs> AdFailedToLoad;
 		public event EventHandler<EventArgs> AdOpened;
@@ -41,41 +42,28 @@ namespace GoogleMobileAds.Api {
 		public event EventHandler<EventArgs> AdClosed;
 		public event EventHandler<EventArgs> AdLeftApplication;
 
-		readonly string adUnitId;
+		readonly string name;
 
-		public BannerView(string adUnitId, AdSize size, AdPosition position) {
-			this.adUnitId = adUnitId;
+		protected AdView(string kind, string adUnitId) {
+			name = kind + " " + adUnitId;
 		}
 
 		public void LoadAd(AdRequest request) {
-			Debug.Log("GoogleMobileAds: banner " + adUnitId + " LoadAd: no ad network here, nothing loads");
+			Debug.Log("GoogleMobileAds: " + name + " LoadAd: no ad network here, nothing loads");
 		}
 
 		public void Show() {
-			Debug.Log("GoogleMobileAds: banner " + adUnitId + " Show: nothing loaded, nothing shown");
+			Debug.Log("GoogleMobileAds: " + name + " Show: nothing loaded, nothing shown");
 		}
 	}
 
-	public class InterstitialAd {
-		public event EventHandler<EventArgs> AdLoaded;
-		public event EventHandler<AdFailedToLoadEventArgs> AdFailedToLoad;
-		public event EventHandler<EventArgs> AdOpened;
-		public event EventHandler<EventArgs> AdClosing;
-		public event EventHandler<EventArgs> AdClosed;
-		public event EventHandler<EventArgs> AdLeftApplication;
-
-		readonly string adUnitId;
-
-		public InterstitialAd(string adUnitId) {
-			this.adUnitId = adUnitId;
+	public class BannerView : AdView {
+		public BannerView(string adUnitId, AdSize size, AdPosition position) : base("banner", adUnitId) {
 		}
+	}
 
-		public void LoadAd(AdRequest request) {
-			Debug.Log("GoogleMobileAds: interstitial " + adUnitId + " LoadAd: no ad network here, nothing loads");
-		}
-
-		public void Show() {
-			Debug.Log("GoogleMobileAds: interstitial " + adUnitId + " Show: nothing loaded, nothing shown");
+	public class InterstitialAd : AdView {
+		public InterstitialAd(string adUnitId) : base("interstitial", adUnitId) {
 		}
 
 		// No ad shows, so no in-ad purchase ever reaches the handler.
