@@ -104,7 +104,9 @@ public static class Host
 
 	// The shown centre in screen pixels; a collapsed shop row shows only its top smallSize.
 	static Vector2 Pixel(IF_ElementSized element) {
-		Vector2 world=element.GetCenter();
+		Vector3 pos=element.transform.position;
+		Vector2 center=element.GetCenter();
+		Vector2 world=new Vector2(pos.x+center.x, pos.y-center.y);
 		IF_ButtonShop shop=element as IF_ButtonShop;
 		IF_ButtonVideo video=element as IF_ButtonVideo;
 		if(shop!=null && shop.isSmall<0.5f) {

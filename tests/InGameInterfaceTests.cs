@@ -48,8 +48,19 @@ public class InGameInterfaceTests : MenuTest
 		Assert.Equal(icon, Get<Transform>("toolbar_icon").localPosition.x, 3);
 		Assert.Equal(left, Get<IF_Image3x1>("progress_0").size.x, 3);
 		Assert.Equal(right, Get<IF_Image3x1>("progress_1").size.x, 3);
+		float[] ends = MovingEnds();
 		Frames(600);
 		Assert.Equal(boxPoints > 0 ? 0.68f : 2.04f, Get<Transform>("toolbar_icon").localPosition.x, 3);
+		// The bars meet at the icon: each bar's moving end goes the way the icon goes.
+		float way = System.Math.Sign(Get<Transform>("toolbar_icon").localPosition.x - icon);
+		Assert.Equal(new[] { way, way }, MovingEnds().Zip(ends, (now, before) => (float)System.Math.Sign(now - before)));
+	}
+
+	// The left end of the first bar and the right end of the second.
+	static float[] MovingEnds()
+	{
+		IF_Image3x1 first = Get<IF_Image3x1>("progress_0"), second = Get<IF_Image3x1>("progress_1");
+		return new[] { first.GetCenter().x - first.size.x * 0.5f, second.GetCenter().x + second.size.x * 0.5f };
 	}
 
 	[Theory]

@@ -218,11 +218,18 @@ public class ShopTests : MenuTest
 	{
 		float limit = -(0.98f * 20 + 0.94f - 3.34f);
 		Start();
-		Run("tap shop", "drag shop_scroll 0 -1");
-		Assert.Equal(limit / 2.22f * (0.56f + 1.56f), List.offsetList, 3);
-		float offset = List.offsetList;
-		Frames(30);
-		Assert.Equal(offset, List.offsetList, 3);
+		Run("tap shop");
+		Transform handle = Get<Transform>("shop_scroll");
+		Vector2 finger = new Vector2(handle.position.x, handle.position.y - Get<IF_Image1x1>("shop_scroll").size.y * 0.5f);
+		foreach (float down in new[] { 0f, 0.1f, 0.2f }) {
+			Touch touch = new Touch();
+			touch.position = (finger - new Vector2(0, down)) / InputManager.pixelSize + InputManager.dimentions * 0.5f;
+			touch.phase = down == 0 ? TouchPhase.Began : TouchPhase.Moved;
+			EngineHost.SetTouches(touch);
+			EngineHost.Step();
+			Assert.Equal(limit / 2.22f * down, List.offsetList, 3);
+			Assert.Equal(-down, handle.localPosition.y, 3);
+		}
 	}
 
 	[Fact]

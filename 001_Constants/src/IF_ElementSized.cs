@@ -8,15 +8,15 @@ public class IF_ElementSized : MonoBehaviour
 	protected Vector2 _center;
 
 	public Vector2 GetCenter() {
-		Vector3 pos=transform.position;
-		return new Vector2(pos.x+_center.x, pos.y-_center.y);
+		return _center;
 	}
 	public virtual void Init(Vector2 center, Vector2 size, int depth) {
 		this.size=size*IF_ButtonColor3x3.MAGIC_NUMBER;
 		_center=center+new Vector2(0, this.size.y*0.5f);
 	}
 	public virtual bool HitTest(Vector2 position) {
-		Vector2 delta=GetCenter()-position;
+		Vector3 pos=transform.position;
+		Vector2 delta=new Vector2(pos.x+_center.x, pos.y-_center.y)-position;
 		return (delta.x<size.x*0.5f && delta.x>-size.x*0.5f && delta.y<size.y*0.5f && delta.y>-size.y*0.5f);
 	}
 }
