@@ -72,13 +72,17 @@ public abstract class MenuTest : GameTest
 	// A touch down and up at a world position.
 	protected static void TapAt(float x, float y)
 	{
-		Vector2 pixel = new Vector2(x, y) / InputManager.pixelSize + InputManager.dimentions * 0.5f;
-		foreach (TouchPhase phase in new[] { TouchPhase.Began, TouchPhase.Ended }) {
-			Touch touch = new Touch();
-			touch.position = pixel;
-			touch.phase = phase;
-			EngineHost.SetTouches(touch);
-			EngineHost.Step();
-		}
+		TouchAt(new Vector2(x, y), TouchPhase.Began);
+		TouchAt(new Vector2(x, y), TouchPhase.Ended);
+	}
+
+	// One touch at a world position, then a frame.
+	protected static void TouchAt(Vector2 world, TouchPhase phase)
+	{
+		Touch touch = new Touch();
+		touch.position = world / InputManager.pixelSize + InputManager.dimentions * 0.5f;
+		touch.phase = phase;
+		EngineHost.SetTouches(touch);
+		EngineHost.Step();
 	}
 }

@@ -222,11 +222,7 @@ public class ShopTests : MenuTest
 		Transform handle = Get<Transform>("shop_scroll");
 		Vector2 finger = new Vector2(handle.position.x, handle.position.y - Get<IF_Image1x1>("shop_scroll").size.y * 0.5f);
 		foreach (float down in new[] { 0f, 0.1f, 0.2f }) {
-			Touch touch = new Touch();
-			touch.position = (finger - new Vector2(0, down)) / InputManager.pixelSize + InputManager.dimentions * 0.5f;
-			touch.phase = down == 0 ? TouchPhase.Began : TouchPhase.Moved;
-			EngineHost.SetTouches(touch);
-			EngineHost.Step();
+			TouchAt(finger - new Vector2(0, down), down == 0 ? TouchPhase.Began : TouchPhase.Moved);
 			Assert.Equal(limit / 2.22f * down, List.offsetList, 3);
 			Assert.Equal(-down, handle.localPosition.y, 3);
 		}
