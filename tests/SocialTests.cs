@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
@@ -57,5 +58,18 @@ public class SocialTests : GameTest
 		Assert.Equal(SHOW_ERROR.OK, AMAlerts.Show("C", "c", buttons, presses.Add));
 		NativeDialogs.Instance.Press("Maybe");
 		Assert.Equal(new[] { 0, -1 }, presses);
+	}
+
+	[Fact]
+	public void AlertCallbackMayShowTheNextAlertAndAThrowingOneBlocksNone()
+	{
+		string[] buttons = { "Yes", "No" };
+		AMAlerts.Show("A", "a", buttons, i => presses.Add((int)AMAlerts.Show("B", "b", buttons, presses.Add)));
+		NativeDialogs.Instance.Press("Yes");
+		NativeDialogs.Instance.Press("No");
+		Assert.Equal(new[] { (int)SHOW_ERROR.OK, 1 }, presses);
+		AMAlerts.Show("C", "c", buttons, i => { throw new InvalidOperationException(); });
+		Assert.Throws<InvalidOperationException>(() => NativeDialogs.Instance.Press("Yes"));
+		Assert.Equal(SHOW_ERROR.OK, AMAlerts.Show("D", "d", buttons, presses.Add));
 	}
 }

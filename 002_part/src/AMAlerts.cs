@@ -65,12 +65,14 @@ public class AMAlerts
 	// buttonIndex: the index of the button that was pressed, or -1 if it was not found
 	private static void ClickedButtonAtIndex(int buttonIndex)
 	{
-		if(clickedButtonAtIndexCallback != null)
-		{
-			clickedButtonAtIndexCallback(buttonIndex);
-		}
-		// Cleared after every press so the next Show is accepted again.
+		// Cleared before the callback runs, so the callback may show the next alert and a throwing
+		// callback does not block every later one.
+		DeferredResultDelegate callback = clickedButtonAtIndexCallback;
 		clickedButtonAtIndexCallback = null;
+		if(callback != null)
+		{
+			callback(buttonIndex);
+		}
 	}
 
 }

@@ -17,8 +17,9 @@ public static class AShimExtensions
         if (isNegative)
             value = -value;
 
-        // convert to a string first since formatting ints is not supported
-        var intString = value.ToString();
+        // convert to a string first since formatting ints is not supported; read as unsigned so
+        // that int.MinValue, whose negation overflows, still reads as its magnitude
+        var intString = ((uint)value).ToString();
         // The sign is added after padding, so it is not counted against the format width.
         var padding = format.Length - intString.Length;
 
