@@ -39,12 +39,16 @@ public class AdsTests : GameTest
 	[Fact]
 	public void Job27_ShowBannerContinuesWhenNothingCanShow()
 	{
-		Controller();
+		AdsSdkController controller = Controller();
 		Assert.True(AdsSdkController.Inited());
 		Assert.False(AdsSdkController.CanShowFullscreen());
 		AdsSdkController.ShowBanner(() => calls.Add("continue"));
 		EngineHost.Step();
 		Assert.Equal(new[] { "continue" }, calls);
+		// Only the sdk fullscreen is ready, and it is shown only for MT.
+		controller.sdk.sdk.Fullscreen_OnBannerLoaded();
+		AdsSdkController.ShowBanner(() => calls.Add("continue 2"));
+		Assert.Equal(new[] { "continue", "continue 2" }, calls);
 	}
 
 	[Theory]
@@ -194,6 +198,9 @@ public class AdsTests : GameTest
 		revmob.UserClosedTheAd("fullscreen");
 		revmob.UserClosedTheAd("fullscreen");
 		Assert.Equal(new[] { "close 1", "close 2" }, calls);
+		RevMobSdk.ShowBanner(() => calls.Add("close 3"), true);
+		revmob.AdDidFail("fullscreen");
+		Assert.Equal(new[] { "close 1", "close 2", "close 3" }, calls);
 	}
 
 	[Fact]

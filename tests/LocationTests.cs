@@ -78,7 +78,8 @@ public class LocationTests : MenuTest
 		Run("tap play", "tap location_1", "frames 30", "tap location_1");
 		Assert.Equal(-5.12f, Page, 3);
 		Assert.Equal(open ? new[] { "01_menu", "03_briefing" } : new[] { "01_menu" }, EngineHost.loadedLevels);
-		Assert.Equal(open ? 1 : 0, GameLogic.curentLocationNumber);
+		// The page's location is kept on arrival, open or not.
+		Assert.Equal(1, GameLogic.curentLocationNumber);
 	}
 
 	// A drag snaps on in its direction; taps wait for the snap; a move under 5 pixels is still a tap.

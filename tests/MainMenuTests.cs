@@ -22,6 +22,7 @@ public class MainMenuTests : MenuTest
 
 	[Theory]
 	[InlineData("NEW_GAME 0", "04_intro", 0, 0)]
+	[InlineData("NEW_GAME -1", "03_briefing", 1, 3)]
 	[InlineData("CONTINUE_GAME 0", "03_briefing", 0, 3)]
 	[InlineData("EXTRA 0", "05_final", 3, 3)]
 	public void MissionStartsPickIntroOrBriefing(string click, string level, int location, int levelNumber)

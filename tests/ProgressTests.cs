@@ -184,17 +184,15 @@ public class ProgressTests : GameTest
 	}
 
 	[Theory]
-	[InlineData(14, true, true)]
-	[InlineData(14, false, false)]
-	[InlineData(13, true, false)]
-	public void AddPointsSendsTheLocationWinEventOnlyOnAReplayOfLevel14(int level, bool replay, bool sent)
+	[InlineData(14, true)]
+	[InlineData(13, false)]
+	public void AddPointsSendsTheLocationWinEventOnlyOnTheFirstWinOfLevel14(int level, bool sent)
 	{
 		GameLogic.curentLocationNumber = 2;
 		GameLogic.curentLevelNumber = level;
-		if (replay) {
-			APvDZ_Progress.AddPoints(900);
-		}
 		APvDZ_Progress.AddPoints(100);
+		APvDZ_Progress.AddPoints(900);
+		APvDZ_Progress.AddPoints(500);
 		Assert.Equal(sent ? new[] { "Game_win_location_3" } : new string[0], FlurryBinding.events.ToArray());
 		Assert.Equal(sent ? new[] { "Game_win_location_3" } : new string[0], Analytics.events.ToArray());
 	}

@@ -276,9 +276,9 @@ public class APvDZ_Progress {
 			PlayerPrefs.SetInt("points",points);
 		}
 		
-		// Uses the score read before this call, so the event fires only on a replay of level 14
-		// that already had a score; location numbers are reported one-based.
-		if (keyValue>0 && GameLogic.curentLevelNumber==14) {
+		// Uses the score read before this call, so the event fires only on the first win of level
+		// 14; location numbers are reported one-based.
+		if (keyValue==0 && value>0 && GameLogic.curentLevelNumber==14) {
 			FlurryBinding.LogEvent("Game_win_location_"+(GameLogic.curentLocationNumber + 1).ToString(), true);
 			Analytics.SendEvent("Game_win_location_"+(GameLogic.curentLocationNumber + 1).ToString(), true);
 		}

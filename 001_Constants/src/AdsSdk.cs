@@ -33,9 +33,9 @@ public class AdsSdk : MonoBehaviour{
 		sdkBridge.defaultBottomPlaceId = IOsBottomPlaceId;
 		#elif UNITY_ANDROID
 		sdkBridge = new AdsSdkBridgeAndroid();
-		sdkBridge.defaultFullscreenPlaceId = "YOUR_FULLSCREEN_PLACE_ID";
-		sdkBridge.defaultTopPlaceId = null;
-		sdkBridge.defaultBottomPlaceId = null;
+		sdkBridge.defaultFullscreenPlaceId = AndroidFullscreenPlaceId;
+		sdkBridge.defaultTopPlaceId = AndroidTopPlaceId;
+		sdkBridge.defaultBottomPlaceId = AndroidBottomPlaceId;
 		#else
 		sdkBridge = null;
 		#endif

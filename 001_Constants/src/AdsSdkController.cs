@@ -76,6 +76,9 @@ public class AdsSdkController : MonoBehaviour
 
     public void OnEnable()
     {
+        // A second copy, refused in Awake, adds no handlers to the static events.
+        if (instance != this) return;
+
         videoReady = false;
         bannerReady = false;
         if (sdk != null)
@@ -435,6 +438,8 @@ public class AdsSdkController : MonoBehaviour
             Advertisement.Show(Constants.VellaLia.UnityAdsBanner, options);
             return;
         }
+
+        instance.OnBannerClosed();
     }
 
 

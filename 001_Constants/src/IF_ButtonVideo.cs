@@ -99,11 +99,12 @@ public class IF_ButtonVideo : IF_ButtonColor3x3
 		AssignMesh();
 	}
 	public void OnEnableM() {
+		// Shown only while a video can be shown, checked before the early return below.
+		bool canShow=AdsSdkController.CanShowVideo(false);
 		if(buttonText!=null) {
-			buttonText.renderer.enabled=true;
+			buttonText.renderer.enabled=canShow;
 		}
-		// Shows the button unconditionally; only OnEnable or Click hide it again.
-		this.renderer.enabled=true;
+		this.renderer.enabled=canShow;
 
 		if(smallSize>1) {
 			return;

@@ -132,10 +132,11 @@ public class IF_ContainerLocation : IF_Container
 			float x=transform.localPosition.x;
 			if(delta_x>0) {
 				// Moves toward -_target at 20 units per second and clamps on arrival, so it never
-				// overshoots.
+				// overshoots; the arrival stores the current location.
 				x-=Time.deltaTime*20;
 				if(x<=-_target) {
 					x=-_target;
+					GameLogic.curentLocationNumber=(int)(_target/5.12f);
 					_target=-100;
 				}
 			}
@@ -143,12 +144,13 @@ public class IF_ContainerLocation : IF_Container
 				x+=Time.deltaTime*20;
 				if(x>=-_target) {
 					x=-_target;
+					GameLogic.curentLocationNumber=(int)(_target/5.12f);
 					_target=-100;
 				}
 			}
 			else {
 				_target=-100;
-				// The current location is stored only when a frame starts exactly on the target.
+				// A frame that starts exactly on the target stores the current location too.
 				GameLogic.curentLocationNumber=(int)(-transform.localPosition.x/5.12f);
 			}
 			transform.localPosition=new Vector3(x, transform.localPosition.y, 0);

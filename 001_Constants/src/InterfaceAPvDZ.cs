@@ -481,7 +481,7 @@ public class InterfaceAPvDZ : IF_Interface
 	#region ACHIEVEMENTS
 	/// <summary>
 	/// Takes the oldest queued achievement and removes it from the queue; the queue must not be
-	/// empty. Descriptions with more than three lines use lines 3 and 4 instead of lines 1 and 2.
+	/// empty. Descriptions with more than four lines use lines 3 and 4 instead of lines 1 and 2.
 	/// </summary>
 	public void ShowGotAchievement()
 	{
@@ -492,7 +492,7 @@ public class InterfaceAPvDZ : IF_Interface
 		AchievementDesc desc = AchievementDesc.list[id];
 		string[] splitted = desc.description[(int)Localization_APvDZ.language].Split('\n');
 		achievementText[0].SetText(splitted[0]);
-		if (splitted.Length > 3)
+		if (splitted.Length > 4)
 		{
 			achievementText[1].SetText(splitted[3] + "\n" + splitted[4]);
 		}

@@ -76,9 +76,9 @@ public class InterfaceLogicMainMenu : MonoBehaviour
 			IF_Menu.Activate(IF_MENU_ID.LOADING_LOGO);
 			IF_Interface.menuID = IF_MENU_ID.NONE;
 
-			// Only index 0 (first level of the first location) plays the intro; every other level
-			// goes to the briefing.
-			if(value > 0)
+			// Only index 0 (first level of the first location) plays the intro; every other level,
+			// kept or given, goes to the briefing.
+			if(GameLogic.curentLocationNumber > 0 || GameLogic.curentLevelNumber > 0)
 				Application.LoadLevelAsync("03_briefing");
 			else
 				Application.LoadLevelAsync("04_intro");

@@ -28,7 +28,7 @@ public class LocalizedTexts {
 
 		new LocalizedText("Mission \n", "Mission \n", "Opération \n", "Misión \n", "Missione \n", "Миссия \n", "任務\n", "임무\n", "ミッション\n", "任务"),
 
-		new LocalizedText("Buy", "Kaufen", "Acheter", "Comprar", "Acquista", "Купить", "chinese", "korean", "japanese", "购买"),
+		new LocalizedText("Buy", "Kaufen", "Acheter", "Comprar", "Acquista", "Купить", "購買", "구매", "購入", "购买"),
 
 		new LocalizedText("Buy now", "Jetzt kaufen", "Acheter", "Comprar ahora", "Compra ora", "Купить сейчас", "立即購買", "지금 구매", "今すぐ購入", "购买"),
 
@@ -44,22 +44,22 @@ public class LocalizedTexts {
 
 		new LocalizedText("Processing your request...","Anfrage wird bearbeitet ...","Requête en cours...","Procesando tu solicitud...","Elaborazione richiesta...","Ваш запрос обрабатывается","正在處理你的請求…","요청을 처리하고 있습니다…","リクエストを処理しています…","正在处理你的请求…"),
 		new LocalizedText("Purchase failed","Kauf fehlgeschlagen","Échec de l'achat","Error de compra","Acquisto fallito","Не удалось совершить покупку","購買失敗","구매 실패","購入に失敗しました","购买失败"),		
-		new LocalizedText("Purchase successful","Kauf erfolgreich","Achat réussi","Compra exitosa","Acquisto effettuato","Покупка совершена успешно","購買成功","구매 성공","購入に成功しました","!!!购买"),
+		new LocalizedText("Purchase successful","Kauf erfolgreich","Achat réussi","Compra exitosa","Acquisto effettuato","Покупка совершена успешно","購買成功","구매 성공","購入に成功しました","购买成功"),
 
 		// INGAME MENU
 		new LocalizedText("Pause", "Pause", "Pause", "Pausa", "Pausa", "Пауза", "暫停", "일시 정지", "一時停止", "暂停"	),
 		new LocalizedText("Restart level", "Level neu starten", "Recommencer niveau", "Reiniciar nivel", "Riavvia livello", "Перезапустить уровень", "重新開始關卡", "레벨 재시작", "レベルを再スタート", "重新开始关卡"),
 		new LocalizedText("Are you sure you want to restart the level?", "Möchtest du den Level wirklich neu starten?", "Voulez-vous vraiment recommencer le niveau ?", "¿Seguro que quieres reiniciar el nivel?", "Vuoi davvero riavviare il livello?", "Вы хотите перезапустить уровень?", "是否確定要重新開始關卡？", "이 레벨을 다시 시작하시겠습니까?", "レベルを再スタートしますか？", "你确定你要重新开始吗?"),
 		new LocalizedText("Main menu", "Hauptmenü", "Menu principal", "Menú principal", "Menu", "Главное меню", "主選單", "기본 메뉴", "メインメニュー", "主菜单"),
-		new LocalizedText("Do you want to exit into the main menu?\nCurrent mission progress will be lost", "Willst du zum Hauptmenü gehen? Der Fortschritt\nder aktuellen Mission geht dabei verloren", "Voulez-vous retourner au menu principal ?\nLa progression de la mission actuelle sera perdue", "¿Quieres salir al menú principal?\nEl progreso actual de la misión se perderá", "Vuoi tornare al menu principale?\nPerderai i progressi in questa missione", "Вы хотите выйти в главное меню?\nПрогресс текущей миссии будет утерян", "你想退出至主選單嗎？\n目前的任務進展將會丟失", "기본 메뉴로 나가시겠습니까?\n현재 임무 진행이 중단됩니다.", "終了してメインメニューに戻りますか？\n現在のミッションの進行は失われます", "你想退出主菜单吗？"),
+		new LocalizedText("Do you want to exit into the main menu?\nCurrent mission progress will be lost", "Willst du zum Hauptmenü gehen? Der Fortschritt\nder aktuellen Mission geht dabei verloren", "Voulez-vous retourner au menu principal ?\nLa progression de la mission actuelle sera perdue", "¿Quieres salir al menú principal?\nEl progreso actual de la misión se perderá", "Vuoi tornare al menu principale?\nPerderai i progressi in questa missione", "Вы хотите выйти в главное меню?\nПрогресс текущей миссии будет утерян", "你想退出至主選單嗎？\n目前的任務進展將會丟失", "기본 메뉴로 나가시겠습니까?\n현재 임무 진행이 중단됩니다.", "終了してメインメニューに戻りますか？\n現在のミッションの進行は失われます", "你想退出主菜单吗？\n目前的任务进展将会丢失"),
 		new LocalizedText("Are you enjoying I Am Vegend?\nPlease take a moment to leave a review. Five star ratings help us bring more great games to you!", "Macht dir I Am Vegend Spaß?\nDann nimm dir bitte einen kurzen Augenblick Zeit, deine Bewertung abzugeben. Mit fünf Sternen hilfst du uns, weitere tolle Spiele zu entwickeln!", "I Am Vegend vous plaît ?\nFaites-nous part de vos commentaires. Donnez-nous 5 étoiles pour nous permettre de vous proposer davantage de jeux !", "¿Estás disfrutando de I Am Vegend?\nTómate un momento para dejar una reseña. ¡Las valoraciones de cinco estrellas nos ayudan a traerte más juegos geniales!", "Ti stai divertendo con I Am Vegend?\nTi andrebbe di lasciare una recensione? Una valutazione con cinque stelle ci aiuterà a farti divertire con nuovi fantastici giochi!", "Вам нравится игра?\nПожалуйста, найдите минуту, чтобы оставить отзыв. Оценки в пять звезд помогают нам делать больше классных игр для вас!", "I Am Vegend 好玩嗎？\n請花一些時間上留下你的評論。五星評分是我們為你帶來更多精彩遊戲的動力！", "I Am Vegend를 즐기고 계십니까?\n 잠시 시간을 내서 후기를 남겨 주십시오. 별 5개 평가는 저희가 보다 재미있는 게임을 만드는 데 도움이 됩니다!", "I Am Vegendをお楽しみ\nいただけましたか？是非書いてください。より多くの評価が私たちの次の楽しいゲームを作る糧になります！", "I Am Vegend 好玩吗？\n请花一些时间上留下你的评论。 五星评分是我们为你带来更多精彩游戏的动力！"),
 
 		// HINTS
 		new LocalizedText("\nYou need to protect\nthe seeds!", "\nDu musst die Samen\nretten!", "\nVous devez protéger\nles graines !", "\n¡Tienes que proteger\nlas semillas!", "\nDevi proteggere\ni semi!", "\nНужно спасать\nсемена!", "\n你需要保護種子！", "\n씨앗을 지켜내야 합니다!", "\n種を守りましょう！", "\n你需要保护种子!"),
 
 		// Mission Compete
-		new LocalizedText("The End","german","french","spanish","italian","Конец", "chinese","korean","japanese"),
-		new LocalizedText("to be continued...","german","french","spanish","italian","продолжение следует...","chinese","korean","japanese"),
+		new LocalizedText("The End","Ende","Fin","Fin","Fine","Конец", "完","끝","終わり","完"),
+		new LocalizedText("to be continued...","Fortsetzung folgt...","à suivre...","continuará...","continua...","продолжение следует...","未完待續...","다음에 계속...","つづく...","未完待续..."),
 
 		// advices of the day
 		new LocalizedText("Hint","Tipp", "Indice", "Pista", "Aiuto", "Подсказка", "提示", "힌트", "ヒント", "提示"),
@@ -156,8 +156,8 @@ public class LocalizedTexts {
 		                  (APvDZ_Platform.current != PLATFORM.ANDROID_TAPJOY ? "renbeMex - www.renbemex.example\n" : string.Empty) +
 		                  "All rights reserved."),
 
-		new LocalizedText("Secret level!","Geheimlevel!","Niveau secret!","¡Nivel secreto!","Livello segreto!","Секретный уровень!","秘密关卡！","레벨을 선택하세요!","シークレットレベル","秘密关卡！"),
-		new LocalizedText("Buy Secret level","Kaufen Geheimlevel","Acheter Niveau secret","Comprar Nivel secreto","Acquista Livello segreto","Купить Cекретный уровень","购买 秘密关卡 ","구매 레벨을 선택하세요","購入 シークレットレベル","购买 秘密关卡 "),
+		new LocalizedText("Secret level!","Geheimlevel!","Niveau secret!","¡Nivel secreto!","Livello segreto!","Секретный уровень!","秘密关卡！","비밀 레벨!","シークレットレベル","秘密关卡！"),
+		new LocalizedText("Buy Secret level","Kaufen Geheimlevel","Acheter Niveau secret","Comprar Nivel secreto","Acquista Livello segreto","Купить Cекретный уровень","购买 秘密关卡 ","구매 비밀 레벨","購入 シークレットレベル","购买 秘密关卡 "),
 		
 		new LocalizedText(	"Our scouts have discovered\nthe enemy lab.\nIt's full of unique R&D materials!\nIf we attack now, we can take\nthem all. If we delay,\nthe enemy will clear it out.\nCaptain, what are your orders?",
 							"Unsere Späher haben das feindliche\nLabor entdeckt.\nEs steckt voller F&E-Materialien!\nWenn wir jetzt angreifen,\ngehören sie uns alle.\nVerspäten wir uns, hat es\nder Feind leergeräumt.\nCaptain, wie lauten deine Befehle?",

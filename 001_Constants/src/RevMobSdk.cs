@@ -68,7 +68,11 @@ public class RevMobSdk : MonoBehaviour, IRevMobListener {
 	public void SessionNotStarted(string revMobAdType) { Debug.Log("Session not started."); }
 
 	public void AdDidReceive(string revMobAdType) { Debug.Log("Ad did receive."); }
-	public void AdDidFail(string revMobAdType) { Debug.Log("Ad did fail."); }
+	public void AdDidFail(string revMobAdType) {
+		Debug.Log("Ad did fail.");
+		if (onClose != null) onClose();
+		onClose = null;
+	}
 	public void AdDisplayed(string revMobAdType) { Debug.Log("Ad displayed."); }
     public void UserClickedInTheAd(string revMobAdType) { Debug.Log("Ad clicked."); }
     public void UserClosedTheAd(string revMobAdType) { 

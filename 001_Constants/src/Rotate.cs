@@ -3,11 +3,10 @@ using UnityEngine;
 public class Rotate : MonoBehaviour {
     public float speed = 1;
 	/// <summary>
-	/// Phase and timer are static, so every Rotate shares one clock and one angle, and each
-	/// instance advances it.
+	/// Each Rotate keeps its own clock and angle.
 	/// </summary>
-	static int phase = 0;
-    static float _time = 0;
+	int phase = 0;
+    float _time = 0;
     private void Update() {
 		_time += Time.deltaTime * speed;
 		if (_time >= 1) {
