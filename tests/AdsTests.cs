@@ -6,7 +6,7 @@ using ChartboostSDK;
 using UnityEngine;
 using Xunit;
 
-// Job 27: ads (stand-ins that never fill unless a test fires their callbacks).
+// Ads (stand-ins that never fill unless a test fires their callbacks).
 public class AdsTests : GameTest
 {
 	List<string> calls = new List<string>();
@@ -37,7 +37,7 @@ public class AdsTests : GameTest
 	}
 
 	[Fact]
-	public void Job27_ShowBannerContinuesWhenNothingCanShow()
+	public void ShowBannerContinuesWhenNothingCanShow()
 	{
 		AdsSdkController controller = Controller();
 		Assert.True(AdsSdkController.Inited());

@@ -12,7 +12,7 @@ public class InGameInterfaceTests : MenuTest
 	}
 
 	[Fact]
-	public void Job17_InitPlacesTheWaveDividers()
+	public void InitPlacesTheWaveDividers()
 	{
 		Start();
 		UI.Init(new float[] { 10, 20, 40 });
@@ -69,7 +69,7 @@ public class InGameInterfaceTests : MenuTest
 	[InlineData(BOSS_TYPE.DEFAULT, 0, 14, 1)]
 	[InlineData(BOSS_TYPE.ZOMBOPOLEON, 0, 1, 1)]
 	[InlineData(BOSS_TYPE.DRACULA, 0, 9, 1)]
-	public void Job18_SetBossPicksTheIconAndTheBar(BOSS_TYPE boss, int boxPoints, int icon, int bar)
+	public void SetBossPicksTheIconAndTheBar(BOSS_TYPE boss, int boxPoints, int icon, int bar)
 	{
 		Start();
 		GameLogic.boxPoints = boxPoints;
@@ -105,7 +105,7 @@ public class InGameInterfaceTests : MenuTest
 	[Theory]
 	[InlineData(10)]
 	[InlineData(3)]
-	public void Job19_SetHintPausesAndShowsOneHint(int id)
+	public void SetHintPausesAndShowsOneHint(int id)
 	{
 		Start();
 		UI.SetHint(id);
@@ -160,7 +160,7 @@ public class InGameInterfaceTests : MenuTest
 	}
 
 	[Fact]
-	public void Job20_InitRemovesTheObjectsThePlatformLacks()
+	public void InitRemovesTheObjectsThePlatformLacks()
 	{
 		Start();
 		Assert.Equal(new[] { 0, 4, 5, 10, 11, 12, 14, 15 }, Removed());

@@ -10,7 +10,7 @@ public class LocationTests : MenuTest
 	static float Page { get { return Get<Transform>("location_list").localPosition.x; } }
 
 	[Fact]
-	public void Job15_MiddleTapClicksTheLocationButton()
+	public void MiddleTapClicksTheLocationButton()
 	{
 		Start();
 		Run("tap play", "tap location_0");
@@ -110,7 +110,7 @@ public class LocationTests : MenuTest
 	}
 
 	[Fact]
-	public void Job16_ChoiceFillsThePopupAndAnswersOnce()
+	public void ChoiceFillsThePopupAndAnswersOnce()
 	{
 		Start();
 		UI.ShowAndroidChoice(1, "$1", "$2", calls.Add);

@@ -9,7 +9,7 @@ public class MainMenuTests : MenuTest
 	List<int> calls = new List<int>();
 
 	[Fact]
-	public void Job1_NewGameLoadsTheBriefingOfThePackedLevel()
+	public void NewGameLoadsTheBriefingOfThePackedLevel()
 	{
 		Start();
 		Run("click NEW_GAME 17");
@@ -78,7 +78,7 @@ public class MainMenuTests : MenuTest
 	}
 
 	[Fact]
-	public void Job2_SoundToggleSavesSetsIconAndVolume()
+	public void SoundToggleSavesSetsIconAndVolume()
 	{
 		Start();
 		Run("click SOUND_TOGGLE 0");
@@ -118,7 +118,7 @@ public class MainMenuTests : MenuTest
 	}
 
 	[Fact]
-	public void Job7_ResetSetsThePackedUpgradeAndRelabels()
+	public void ResetSetsThePackedUpgradeAndRelabels()
 	{
 		Start();
 		Run("click RESET 10", "click RESET 20");
@@ -155,7 +155,7 @@ public class MainMenuTests : MenuTest
 	}
 
 	[Fact]
-	public void Job8_PlaySendsItsEventAndOpensTheLocations()
+	public void PlaySendsItsEventAndOpensTheLocations()
 	{
 		Start();
 		Run("tap play");
@@ -214,7 +214,7 @@ public class MainMenuTests : MenuTest
 	}
 
 	[Fact]
-	public void Job10_MenuStartWritesTheLabelsAndPlacesTheBack()
+	public void MenuStartWritesTheLabelsAndPlacesTheBack()
 	{
 		Upgrade.SetValue(UPGRADE_ENTITY.CORN, 2);
 		Start();

@@ -3,7 +3,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-// Job 28: language, texts, platform settings, VellaLia keys, ToStringMy.
+// Language, texts, platform settings, VellaLia keys, ToStringMy.
 public class PlatformTests : GameTest
 {
 	// The settings are attached once per run by the static constructor; a test re-attaches them for another store.
@@ -18,7 +18,7 @@ public class PlatformTests : GameTest
 	}
 
 	[Fact]
-	public void Job28_TextsFollowTheSystemLanguage()
+	public void TextsFollowTheSystemLanguage()
 	{
 		EngineHost.SetSystemLanguage(SystemLanguage.German);
 		Assert.Equal("Spielen", LocalizedTexts.values[2].values[(int)Localization_APvDZ.language]);

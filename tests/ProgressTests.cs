@@ -23,7 +23,7 @@ public class ProgressTests : GameTest
 	}
 
 	[Fact]
-	public void Job21_UnlockAchievementGivesCoinsQueuesAndSaves()
+	public void UnlockAchievementGivesCoinsQueuesAndSaves()
 	{
 		APvDZ_Progress.Init();
 		Assert.True(APvDZ_Progress.UnlockAchievement(ACHIEVEMENT.DYSON));
@@ -158,7 +158,7 @@ public class ProgressTests : GameTest
 	}
 
 	[Fact]
-	public void Job22_AddPointsKeepsTheBestScorePerLevel()
+	public void AddPointsKeepsTheBestScorePerLevel()
 	{
 		GameLogic.curentLocationNumber = 1;
 		GameLogic.curentLevelNumber = 4;

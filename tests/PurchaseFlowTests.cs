@@ -17,7 +17,7 @@ public class PurchaseFlowTests : MenuTest
 	}
 
 	[Fact]
-	public void Job6_UnpaidCoinPackEndsInCancelPurchase()
+	public void UnpaidCoinPackEndsInCancelPurchase()
 	{
 		Start();
 		Run("click CLAIM_MONEY 1");
@@ -153,7 +153,7 @@ public class PurchaseFlowTests : MenuTest
 	}
 
 	[Fact]
-	public void Job9_VideoWithoutAnAdGivesNothing()
+	public void VideoWithoutAnAdGivesNothing()
 	{
 		Start();
 		Run("click AD_VIDEO_300_MONEY 0");
@@ -186,7 +186,7 @@ public class PurchaseFlowTests : MenuTest
 	[Theory]
 	[InlineData(false, "Fail_Buy_HANDFUL_from_Shop_Not_enought")]
 	[InlineData(true, "Buy_HANDFUL_from_Shop_Not_enought", "Buy_Coins_Buy_SUNFLOWER_1_from_Shop")]
-	public void Job14_NotEnoughOfferSendsTheClickThenTheResult(bool paid, params string[] result)
+	public void NotEnoughOfferSendsTheClickThenTheResult(bool paid, params string[] result)
 	{
 		Start();
 		GoogleIAB.SetPaying(paid);

@@ -3,11 +3,11 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Job 29: scene components run by the engine stand-in's frames.
+// Scene components run by the engine stand-in's frames.
 public class SceneComponentTests : GameTest
 {
 	[Fact]
-	public void Job29_BackScaleSizesToTheCellAndLoadsTheGameAdditively()
+	public void BackScaleSizesToTheCellAndLoadsTheGameAdditively()
 	{
 		GameObject back = new GameObject("back");
 		back.AddComponent<BackScale>();

@@ -18,7 +18,7 @@ public class ShopTests : MenuTest
 	}
 
 	[Fact]
-	public void Job3_BuyPlantSpendsCoinsAndShowsItsTexts()
+	public void BuyPlantSpendsCoinsAndShowsItsTexts()
 	{
 		Upgrade.AddCoins(1000);
 		Start();
@@ -94,7 +94,7 @@ public class ShopTests : MenuTest
 	}
 
 	[Fact]
-	public void Job4_BuySpecAddsChargesToEverySlot()
+	public void BuySpecAddsChargesToEverySlot()
 	{
 		Upgrade.AddCoins(2000);
 		Start();
@@ -144,7 +144,7 @@ public class ShopTests : MenuTest
 	}
 
 	[Fact]
-	public void Job5_SuperZeroSetsEveryPlantToTwo()
+	public void SuperZeroSetsEveryPlantToTwo()
 	{
 		Upgrade.AddCoins(8000);
 		Start();
@@ -187,7 +187,7 @@ public class ShopTests : MenuTest
 	}
 
 	[Fact]
-	public void Job11_DragScrollsTheListAndTheReleaseKeepsInertia()
+	public void DragScrollsTheListAndTheReleaseKeepsInertia()
 	{
 		Start();
 		Run("tap shop", "drag shop_list 0 0.3");
@@ -280,7 +280,7 @@ public class ShopTests : MenuTest
 	}
 
 	[Fact]
-	public void Job12_EntryShowsTheTextsOfItsUpgradeState()
+	public void EntryShowsTheTextsOfItsUpgradeState()
 	{
 		Upgrade.SetValue(UPGRADE_ENTITY.SWORD, 1);
 		Start();
@@ -355,7 +355,7 @@ public class ShopTests : MenuTest
 	}
 
 	[Fact]
-	public void Job13_ShowNeedSpecOffersBothSizes()
+	public void ShowNeedSpecOffersBothSizes()
 	{
 		Upgrade.AddCoins(500);
 		Start();

@@ -10,7 +10,7 @@ public class SocialTests : GameTest
 	List<int> presses = new List<int>();
 
 	[Fact]
-	public void Job25_WallPostAsksToLogInAndReportsTheRefusal()
+	public void WallPostAsksToLogInAndReportsTheRefusal()
 	{
 		new GameObject("facebook").AddComponent<FacebookHelper>();
 		EngineHost.Step();
@@ -38,7 +38,7 @@ public class SocialTests : GameTest
 	}
 
 	[Fact]
-	public void Job26_AlertReportsThePressedButtonsIndex()
+	public void AlertReportsThePressedButtonsIndex()
 	{
 		Assert.Equal(SHOW_ERROR.OK, AMAlerts.Show("Quit?", "Leave the game?", new[] { "Yes", "No" }, presses.Add));
 		NativeDialogs.Instance.Press("No");

@@ -26,7 +26,7 @@ public class StoreTests : GameTest
 	}
 
 	[Fact]
-	public void Job23_UnpaidPurchaseAnswersFalse()
+	public void UnpaidPurchaseAnswersFalse()
 	{
 		InitBilling();
 		APvDZ_Purchase.BuyItem(APvDZ_ITEM.POUCH, Answer);
@@ -100,7 +100,7 @@ public class StoreTests : GameTest
 	}
 
 	[Fact]
-	public void Job24_AmazonPurchaseFailsUnpaidOnTheNextFrame()
+	public void AmazonPurchaseFailsUnpaidOnTheNextFrame()
 	{
 		new GameObject("amazon").AddComponent<Amazon>();
 		Amazon.Purchase("sku", () => answers.Add("ok"), () => answers.Add("failed"));
