@@ -16,9 +16,6 @@ public class AdsSdk : MonoBehaviour{
 
 	AdsSdkBridge CreateSdkBridge(){
 		AdsSdkBridge sdkBridge = null;
-		if (sdkBridge != null) {
-			return sdkBridge;
-		}
 		#if UNITY_WP_8_1 && !UNITY_EDITOR
 		sdkBridge = new AdsSdkBridgeWindowsPhone8();
 		sdkBridge.defaultFullscreenPlaceId = "YOUR_FULLSCREEN_PLACE_ID";

@@ -159,7 +159,7 @@ public class AdsSdkController : MonoBehaviour
     void Init()
     {
 
-        if (UnityEngine.Random.Range(0, 100) >= 50)
+        if (UnityEngine.Random.Range(0, 100) >= Constants.VellaLia.MT_PERCENT)
         {
             isMT = true;
         }
@@ -177,7 +177,7 @@ public class AdsSdkController : MonoBehaviour
 
         InitGoogle();
 
-        AdColony.Configure("1.0", "YOUR_ADCOLONY_APP_ID", "YOUR_ADCOLONY_ZONE_ID");
+        AdColony.Configure(Constants.VellaLia.AdColonyVersion, Constants.VellaLia.AdColonyAppId, Constants.VellaLia.AdColonyZone);
 
         InitChartBoost();
 
@@ -314,9 +314,9 @@ public class AdsSdkController : MonoBehaviour
         OnVideoClosed(false);
     }
 
-    void OnAdAvailabilityChange(bool av, String zone)
+    void OnAdAvailabilityChange(bool available, String zone)
     {
-        aval = av;
+        aval = available;
 
     }
 
@@ -334,14 +334,11 @@ public class AdsSdkController : MonoBehaviour
 
     public static bool CanShowFullscreen()
     {
-        bool result = true;
-
-
         if (instance == null)
         {
             return false;
         }
-        return instance.gbLoaded || instance.giLoaded || instance.bannerReady || Advertisement.isReady(Constants.VellaLia.UnityAdsBanner) || RevMobSdk.CanShow() || isChartBoostILoaded || isChartBoostRVLoaded == result;
+        return instance.gbLoaded || instance.giLoaded || instance.bannerReady || Advertisement.isReady(Constants.VellaLia.UnityAdsBanner) || RevMobSdk.CanShow() || isChartBoostILoaded || isChartBoostRVLoaded;
     }
 
     public static void ShowBanner(Action onContinue = null)
@@ -349,11 +346,11 @@ public class AdsSdkController : MonoBehaviour
 
         instance.onBannerContinue = onContinue;
 
-        bool unifb = false;
+        bool unityAdsBannerReady = false;
 
         if (!isMT)
         {
-            unifb = Advertisement.isReady(Constants.VellaLia.UnityAdsBanner);
+            unityAdsBannerReady = Advertisement.isReady(Constants.VellaLia.UnityAdsBanner);
         }
 
         if (isChartBoostILoaded)
@@ -391,7 +388,7 @@ public class AdsSdkController : MonoBehaviour
             return;
         }
 
-        if (!instance.bannerReady && !unifb && !RevMobSdk.CanShow())
+        if (!instance.bannerReady && !unityAdsBannerReady && !RevMobSdk.CanShow())
         {
             instance.OnBannerClosed();
             return;
@@ -451,9 +448,9 @@ public class AdsSdkController : MonoBehaviour
 
 
 
-        bool nada = instance.aval && counter % 3 == 0;
+        bool adColonyTurn = instance.aval && counter % Constants.VellaLia.adcRepeat == 0;
 
-        if (Advertisement.isReady(Constants.VellaLia.UnityAdsZoneId) && !nada)
+        if (Advertisement.isReady(Constants.VellaLia.UnityAdsZoneId) && !adColonyTurn)
         {
             var options = new ShowOptions
             {

@@ -25,10 +25,10 @@ namespace Constants
         public static string UnityAdsBanner = string.Empty;
         public const string FullscreenPlaceId = "YOUR_FULLSCREEN_PLACE_ID";
         /// <summary>
-        /// default(string) is null, so these two ids are null, not empty.
+        /// These two ids are null, not empty.
         /// </summary>
-        public const string TopPlaceId = default(string);
-        public const string BottomPlaceId = default(string);
+        public const string TopPlaceId = null;
+        public const string BottomPlaceId = null;
 
         public static string Google
         {
