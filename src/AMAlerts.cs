@@ -37,7 +37,6 @@ public class AMAlerts
 		else 
 		{
 			clickedButtonAtIndexCallback = callback;
-			SHOW_ERROR error = SHOW_ERROR.NOT_IPHONE;
 			NativeDialogs.Instance.ShowMessageBox(title, text, buttons, delegate(string button)
 			{
 				// The native dialog reports the button by its label, so the index is recovered by
@@ -55,8 +54,7 @@ public class AMAlerts
 			});
 			// OK is returned as soon as the dialog is requested; the button press arrives later
 			// through the callback.
-			error = SHOW_ERROR.OK;
-			return error;
+			return SHOW_ERROR.OK;
 		}
 	}
 	

@@ -230,9 +230,7 @@ public class APvDZ_Platform
     /// </summary>
     static void AttachGoogleAccountID()
     {
-        string send = string.Empty;
-        send = "YOUR_GOOGLE_ANALYTICS_ACCOUNT_ID";
-        _google_accountid = send;
+        _google_accountid = "YOUR_GOOGLE_ANALYTICS_ACCOUNT_ID";
     }
 #endregion
 #region prefix
@@ -304,8 +302,7 @@ public class APvDZ_Platform
     /// </summary>
     static void AttachIsGameCenter()
     {
-        bool send = false;
-        _isGameCenter = send;
+        _isGameCenter = false;
     }
 #endregion
 #region is shop coins
@@ -316,11 +313,7 @@ public class APvDZ_Platform
     /// </summary>
     static void AttachIsShopCoins()
     {
-        bool send = false;
-        {
-            send = true;
-        }
-        _isShopCoins = send;
+        _isShopCoins = true;
     }
 #endregion
 #region flurry key 
