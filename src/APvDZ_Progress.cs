@@ -14,7 +14,7 @@ public class APvDZ_Progress {
 	/// Throws if called before Init, since the array is still null.
 	/// </summary>
 	public static float GetAchievementProgress( int id ) {
-		return (float)_achievements[id].progress;
+		return _achievements[id].progress;
 	}
 
 
@@ -89,21 +89,21 @@ public class APvDZ_Progress {
 
 	GoogleAnalyticsHelper.Settings(APvDZ_Platform.google_accountid,"127.0.0.1");
 
-	Dictionary<string,string> addDicionary = null;
+	Dictionary<string,string> campaignParams = null;
 	// Both store variants send the same campaign tags; other platforms log the page with a null
 	// dictionary.
 	if(APvDZ_Platform.current == PLATFORM.SAMSUNG_BADA){
-		addDicionary = new Dictionary<string, string>();
-		addDicionary.Add("utm_campaign",  "samsung");
-		addDicionary.Add("utm_source", "altmarket");
-		addDicionary.Add("utm_medium", "samsung-altmarket");
+		campaignParams = new Dictionary<string, string>();
+		campaignParams.Add("utm_campaign",  "samsung");
+		campaignParams.Add("utm_source", "altmarket");
+		campaignParams.Add("utm_medium", "samsung-altmarket");
 	}else if(APvDZ_Platform.current == PLATFORM.SAMSUNG_BADA_ALT){
-		addDicionary = new Dictionary<string, string>();
-		addDicionary.Add("utm_campaign",  "samsung");
-		addDicionary.Add("utm_source", "altmarket");
-		addDicionary.Add("utm_medium", "samsung-altmarket");
+		campaignParams = new Dictionary<string, string>();
+		campaignParams.Add("utm_campaign",  "samsung");
+		campaignParams.Add("utm_source", "altmarket");
+		campaignParams.Add("utm_medium", "samsung-altmarket");
 	}
-	GoogleAnalyticsHelper.LogPage("test",addDicionary);
+	GoogleAnalyticsHelper.LogPage("test",campaignParams);
 	// The ad network starts only on ad builds where the upgrade has not been bought.
 	if (APvDZ_Platform.isAd && !Upgrade.WasUnlocked()) {
 		MobclixAndroid.Init ();
@@ -255,9 +255,9 @@ public class APvDZ_Progress {
 		return GetLevelPoints( GameLogic.curentLocationNumber, GameLogic.curentLevelNumber );
 	}
 
-	public static int GetLevelPoints(int curentLocationNumber, int curentLevelNumber) {
-		string key = "points_"+curentLocationNumber.ToString()+
-			"_"+curentLevelNumber.ToString();
+	public static int GetLevelPoints(int location, int level) {
+		string key = "points_"+location.ToString()+
+			"_"+level.ToString();
 		return PlayerPrefs.GetInt(key, 0);
 	}
 	

@@ -59,7 +59,7 @@ public class InterfaceLogicMainMenu : MonoBehaviour
 			}
 			else
 			{
-				((InterfaceAPvDZ)InputManager.Interface).successBack.action = IF_ACTION.NONE;
+				InputManager.Interface.successBack.action = IF_ACTION.NONE;
 				IF_Menu.Activate(IF_MENU_ID.LOADING_LOGO);
 				Application.LoadLevelAsync("01_menu");
 			}
@@ -97,7 +97,7 @@ public class InterfaceLogicMainMenu : MonoBehaviour
 			FlurryBinding.LogEvent("Main_Menu_Sound");
 			Analytics.SendEvent("Main_Menu_Sound", false);
 
-			((InterfaceAPvDZ)InputManager.Interface).ToggleSound();
+			InputManager.Interface.ToggleSound();
 			break;
 
 		case IF_ACTION.SOCIAL_MENU:
@@ -255,26 +255,26 @@ public class InterfaceLogicMainMenu : MonoBehaviour
 		
 		case IF_ACTION.ID0:
 			// Each choice callback runs once and is cleared, so a second tap does nothing.
-			if(((InterfaceAPvDZ)InputManager.Interface).choiceCallback != null)
+			if(InputManager.Interface.choiceCallback != null)
 			{
-				((InterfaceAPvDZ)InputManager.Interface).choiceCallback(0);
-				((InterfaceAPvDZ)InputManager.Interface).choiceCallback = null;
+				InputManager.Interface.choiceCallback(0);
+				InputManager.Interface.choiceCallback = null;
 			}
 			break;
 			
 		case IF_ACTION.ID1:
-			if(((InterfaceAPvDZ)InputManager.Interface).choiceCallback != null)
+			if(InputManager.Interface.choiceCallback != null)
 			{
-				((InterfaceAPvDZ)InputManager.Interface).choiceCallback(1);
-				((InterfaceAPvDZ)InputManager.Interface).choiceCallback = null;
+				InputManager.Interface.choiceCallback(1);
+				InputManager.Interface.choiceCallback = null;
 			}
 			break;
 			
 		case IF_ACTION.ID2:
-			if(((InterfaceAPvDZ)InputManager.Interface).choiceCallback != null)
+			if(InputManager.Interface.choiceCallback != null)
 			{
-				((InterfaceAPvDZ)InputManager.Interface).choiceCallback(2);
-				((InterfaceAPvDZ)InputManager.Interface).choiceCallback = null;
+				InputManager.Interface.choiceCallback(2);
+				InputManager.Interface.choiceCallback = null;
 			}
 			break;
 		case IF_ACTION.EXTRA:
@@ -308,7 +308,7 @@ public class InterfaceLogicMainMenu : MonoBehaviour
 			// nothing.
 			AdsSdkController.ShowVideo(delegate{
 				Upgrade.AddCoins(300);
-				((InterfaceAPvDZ)InputManager.Interface).winLoseAnimation[0].UpdateExtraCoins(300);
+				InputManager.Interface.winLoseAnimation[0].UpdateExtraCoins(300);
 			}, delegate{
 			}, false);
 			break;
@@ -319,12 +319,12 @@ public class InterfaceLogicMainMenu : MonoBehaviour
 	
 	void SetUpgradeText()
 	{		
-		((InterfaceAPvDZ)InputManager.Interface).upgradeLabe[0].SetText("Sunflower: " + Upgrade.GetValue(UPGRADE_ENTITY.SUNFLOWER));
-		((InterfaceAPvDZ)InputManager.Interface).upgradeLabe[1].SetText("Tomato: " + Upgrade.GetValue(UPGRADE_ENTITY.TOMATO));
-		((InterfaceAPvDZ)InputManager.Interface).upgradeLabe[2].SetText("Corn: " + Upgrade.GetValue(UPGRADE_ENTITY.CORN));
-		((InterfaceAPvDZ)InputManager.Interface).upgradeLabe[3].SetText("Peas: " + Upgrade.GetValue(UPGRADE_ENTITY.PEAS));
-		((InterfaceAPvDZ)InputManager.Interface).upgradeLabe[4].SetText("Cucumber: " + Upgrade.GetValue(UPGRADE_ENTITY.CUCUMBER));
-		((InterfaceAPvDZ)InputManager.Interface).upgradeLabe[5].SetText("Pumpkin: " + Upgrade.GetValue(UPGRADE_ENTITY.PUMPKIN));
-		((InterfaceAPvDZ)InputManager.Interface).upgradeLabe[6].SetText("Pepper: " + Upgrade.GetValue(UPGRADE_ENTITY.PEPPER));
+		InputManager.Interface.upgradeLabe[0].SetText("Sunflower: " + Upgrade.GetValue(UPGRADE_ENTITY.SUNFLOWER));
+		InputManager.Interface.upgradeLabe[1].SetText("Tomato: " + Upgrade.GetValue(UPGRADE_ENTITY.TOMATO));
+		InputManager.Interface.upgradeLabe[2].SetText("Corn: " + Upgrade.GetValue(UPGRADE_ENTITY.CORN));
+		InputManager.Interface.upgradeLabe[3].SetText("Peas: " + Upgrade.GetValue(UPGRADE_ENTITY.PEAS));
+		InputManager.Interface.upgradeLabe[4].SetText("Cucumber: " + Upgrade.GetValue(UPGRADE_ENTITY.CUCUMBER));
+		InputManager.Interface.upgradeLabe[5].SetText("Pumpkin: " + Upgrade.GetValue(UPGRADE_ENTITY.PUMPKIN));
+		InputManager.Interface.upgradeLabe[6].SetText("Pepper: " + Upgrade.GetValue(UPGRADE_ENTITY.PEPPER));
 	}	
 }

@@ -29,9 +29,9 @@ public class ShopLogic {
 			ShopStat.BuyOK();
 			level++;
 			Upgrade.SetValue((UPGRADE_ENTITY)value, level);
-			((InterfaceAPvDZ)InputManager.Interface).AfterUpgrade();
+			InputManager.Interface.AfterUpgrade();
 			IF_Menu.Activate(IF_MENU_ID.ACCEPT, true);
-			((InterfaceAPvDZ)InputManager.Interface).successBack.menuID = IF_MENU_ID.SHOP;
+			InputManager.Interface.successBack.menuID = IF_MENU_ID.SHOP;
 			// The description comes from two entries per plant: id * 2 after the first upgrade and
 			// id * 2 + 1 after later ones.
 			int i = id * 2;
@@ -40,15 +40,15 @@ public class ShopLogic {
 			}
 			// The description must hold at least one newline, or separated[1] throws.
 			var separated = ShopDesc.list[i].description[(int)Localization_APvDZ.language].Split('\n');
-			((InterfaceAPvDZ)InputManager.Interface).successText[0].SetText(separated[0]);
-			((InterfaceAPvDZ)InputManager.Interface).successText[1].SetText(separated[1]);
-			((InterfaceAPvDZ)InputManager.Interface).successText[2].SetText(ShopDesc.list[i].price);
-			((InterfaceAPvDZ)InputManager.Interface).successIcon[0].SetIndex(level);
-			((InterfaceAPvDZ)InputManager.Interface).successIcon[1].SetIndex(id);
-			((InterfaceAPvDZ)InputManager.Interface).successIcon[2].SetIndex(10);
-			((InterfaceAPvDZ)InputManager.Interface).successIcon[3].SetIndex(6);
-			((InterfaceAPvDZ)InputManager.Interface).successIcon[4].SetIndex(0);
-			((InterfaceAPvDZ)InputManager.Interface).successIcon[5].SetIndex(2);
+			InputManager.Interface.successText[0].SetText(separated[0]);
+			InputManager.Interface.successText[1].SetText(separated[1]);
+			InputManager.Interface.successText[2].SetText(ShopDesc.list[i].price);
+			InputManager.Interface.successIcon[0].SetIndex(level);
+			InputManager.Interface.successIcon[1].SetIndex(id);
+			InputManager.Interface.successIcon[2].SetIndex(10);
+			InputManager.Interface.successIcon[3].SetIndex(6);
+			InputManager.Interface.successIcon[4].SetIndex(0);
+			InputManager.Interface.successIcon[5].SetIndex(2);
 			InputManager.Interface.ClickSound(1);
 			return true;
 		}
@@ -59,23 +59,23 @@ public class ShopLogic {
 		IF_Menu.Activate(IF_MENU_ID.NOT_ENOUGHT, true);
 		if (APvDZ_Platform.isShopCoins) {
 			string[] arr = LocalizedTexts.values[16].values[(int)Localization_APvDZ.language].Split('\n');
-			// i is the coin shortfall and is always positive here, because SpendCoins failed.
-			int i = price - Upgrade.GetCoins();
-			((InterfaceAPvDZ)InputManager.Interface).notEnoughBuy.action = IF_ACTION.BUY_COINS;
+			// The shortfall is always positive here, because SpendCoins failed.
+			int shortfall = price - Upgrade.GetCoins();
+			InputManager.Interface.notEnoughBuy.action = IF_ACTION.BUY_COINS;
 			// This runs from the largest pack down and does not break, so the last match wins. The
 			// smallest pack that covers the shortfall ends up as the offer, and its stat and text
 			// are what remain. If no pack covers it, the buy button keeps its earlier value.
 			for (int j = 4; j >= 0; j--) {
-				if (i <= CONST.PRICE_COINS[j]) {
-					((InterfaceAPvDZ)InputManager.Interface).notEnoughBuy.value = j;
+				if (shortfall <= CONST.PRICE_COINS[j]) {
+					InputManager.Interface.notEnoughBuy.value = j;
 					ShopStat.NotEnough((STAT_COIN)j);
-					((InterfaceAPvDZ)InputManager.Interface).notEnoughText.SetText(arr[0] + i + arr[1] + "\n" + arr[2] + CONST.PRICE_COINS[j] + arr[3]);
+					InputManager.Interface.notEnoughText.SetText(arr[0] + shortfall + arr[1] + "\n" + arr[2] + CONST.PRICE_COINS[j] + arr[3]);
 				}
 			}
 		}
-		((InterfaceAPvDZ)InputManager.Interface).notEnoughClose.menuID = IF_MENU_ID.SHOP;
-		((InterfaceAPvDZ)InputManager.Interface).notEnoughClose.value = -1;
-		((InterfaceAPvDZ)InputManager.Interface).ChangeBack(false);
+		InputManager.Interface.notEnoughClose.menuID = IF_MENU_ID.SHOP;
+		InputManager.Interface.notEnoughClose.value = -1;
+		InputManager.Interface.ChangeBack(false);
 		return false;
 	}
 
@@ -95,20 +95,20 @@ public class ShopLogic {
 			} else {
 				Upgrade.AddDamage();
 			}
-			((InterfaceAPvDZ)InputManager.Interface).AfterUpgrade();
+			InputManager.Interface.AfterUpgrade();
 			IF_Menu.Activate(IF_MENU_ID.ACCEPT, true);
-			((InterfaceAPvDZ)InputManager.Interface).successBack.menuID = IF_MENU_ID.SHOP;
+			InputManager.Interface.successBack.menuID = IF_MENU_ID.SHOP;
 			// Super descriptions start at ShopDesc entry 26.
 			var separated = ShopDesc.list[value + 26].description[(int)Localization_APvDZ.language].Split('\n');
-			((InterfaceAPvDZ)InputManager.Interface).successText[0].SetText(separated[0]);
-			((InterfaceAPvDZ)InputManager.Interface).successText[1].SetText(separated[1]);
-			((InterfaceAPvDZ)InputManager.Interface).successText[2].SetText(ShopDesc.list[value + 26].price);
-			((InterfaceAPvDZ)InputManager.Interface).successIcon[0].SetIndex(3);
-			((InterfaceAPvDZ)InputManager.Interface).successIcon[1].SetIndex(7);
-			((InterfaceAPvDZ)InputManager.Interface).successIcon[2].SetIndex(10);
-			((InterfaceAPvDZ)InputManager.Interface).successIcon[3].SetIndex(6);
-			((InterfaceAPvDZ)InputManager.Interface).successIcon[4].SetIndex(0);
-			((InterfaceAPvDZ)InputManager.Interface).successIcon[5].SetIndex(value);
+			InputManager.Interface.successText[0].SetText(separated[0]);
+			InputManager.Interface.successText[1].SetText(separated[1]);
+			InputManager.Interface.successText[2].SetText(ShopDesc.list[value + 26].price);
+			InputManager.Interface.successIcon[0].SetIndex(3);
+			InputManager.Interface.successIcon[1].SetIndex(7);
+			InputManager.Interface.successIcon[2].SetIndex(10);
+			InputManager.Interface.successIcon[3].SetIndex(6);
+			InputManager.Interface.successIcon[4].SetIndex(0);
+			InputManager.Interface.successIcon[5].SetIndex(value);
 			InputManager.Interface.ClickSound(1);
 			return true;
 		}
@@ -118,18 +118,18 @@ public class ShopLogic {
 		IF_Menu.Activate(IF_MENU_ID.NOT_ENOUGHT, true);
 		if (APvDZ_Platform.isShopCoins) {
 			var arr = LocalizedTexts.values[16].values[(int)Localization_APvDZ.language].Split('\n');
-			int i = price - Upgrade.GetCoins();
-			((InterfaceAPvDZ)InputManager.Interface).notEnoughBuy.action = IF_ACTION.BUY_COINS;
+			int shortfall = price - Upgrade.GetCoins();
+			InputManager.Interface.notEnoughBuy.action = IF_ACTION.BUY_COINS;
 			for (int j = 4; j >= 0; j--) {
-				if (i <= CONST.PRICE_COINS[j]) {
-					((InterfaceAPvDZ)InputManager.Interface).notEnoughBuy.value = j;
+				if (shortfall <= CONST.PRICE_COINS[j]) {
+					InputManager.Interface.notEnoughBuy.value = j;
 					ShopStat.NotEnough((STAT_COIN)j);
-					((InterfaceAPvDZ)InputManager.Interface).notEnoughText.SetText(arr[0] + i + arr[1] + "\n" + arr[2] + CONST.PRICE_COINS[j] + arr[3]);
+					InputManager.Interface.notEnoughText.SetText(arr[0] + shortfall + arr[1] + "\n" + arr[2] + CONST.PRICE_COINS[j] + arr[3]);
 				}
 			}
 		}
-		((InterfaceAPvDZ)InputManager.Interface).notEnoughClose.menuID = IF_MENU_ID.SHOP;
-		((InterfaceAPvDZ)InputManager.Interface).notEnoughClose.value = -1;
+		InputManager.Interface.notEnoughClose.menuID = IF_MENU_ID.SHOP;
+		InputManager.Interface.notEnoughClose.value = -1;
 		return false;
 	}
 
@@ -171,19 +171,19 @@ public class ShopLogic {
 			}
 			if (fromShop) {
 				IF_Menu.Activate(IF_MENU_ID.ACCEPT, true);
-				((InterfaceAPvDZ)InputManager.Interface).successBack.menuID = IF_MENU_ID.EQUIPMENT;
+				InputManager.Interface.successBack.menuID = IF_MENU_ID.EQUIPMENT;
 				var separated = ShopDesc.list[value + 14].description[(int)Localization_APvDZ.language].Split('\n');
-				((InterfaceAPvDZ)InputManager.Interface).successText[0].SetText(separated[0]);
-				((InterfaceAPvDZ)InputManager.Interface).successText[1].SetText(separated[1]);
-				((InterfaceAPvDZ)InputManager.Interface).successText[2].SetText(ShopDesc.list[value + 14].price);
-				((InterfaceAPvDZ)InputManager.Interface).successIcon[0].SetIndex(3);
-				((InterfaceAPvDZ)InputManager.Interface).successIcon[1].SetIndex(7);
-				((InterfaceAPvDZ)InputManager.Interface).successIcon[2].SetIndex(value / 2 * 3 + value % 2);
-				((InterfaceAPvDZ)InputManager.Interface).successIcon[3].SetIndex(6);
-				((InterfaceAPvDZ)InputManager.Interface).successIcon[4].SetIndex(0);
-				((InterfaceAPvDZ)InputManager.Interface).successIcon[5].SetIndex(2);
+				InputManager.Interface.successText[0].SetText(separated[0]);
+				InputManager.Interface.successText[1].SetText(separated[1]);
+				InputManager.Interface.successText[2].SetText(ShopDesc.list[value + 14].price);
+				InputManager.Interface.successIcon[0].SetIndex(3);
+				InputManager.Interface.successIcon[1].SetIndex(7);
+				InputManager.Interface.successIcon[2].SetIndex(value / 2 * 3 + value % 2);
+				InputManager.Interface.successIcon[3].SetIndex(6);
+				InputManager.Interface.successIcon[4].SetIndex(0);
+				InputManager.Interface.successIcon[5].SetIndex(2);
 			}
-			((InterfaceAPvDZ)InputManager.Interface).AfterUpgrade();
+			InputManager.Interface.AfterUpgrade();
 			InputManager.Interface.ClickSound(1);
 			return true;
 		}
@@ -193,19 +193,19 @@ public class ShopLogic {
 		IF_Menu.Activate(IF_MENU_ID.NOT_ENOUGHT, true);
 		if (APvDZ_Platform.isShopCoins) {
 			string[] arr = LocalizedTexts.values[16].values[(int)Localization_APvDZ.language].Split('\n');
-			int i = CONST.PRICE_SPEC[value] - Upgrade.GetCoins();
-			((InterfaceAPvDZ)InputManager.Interface).notEnoughBuy.action = IF_ACTION.BUY_COINS;
+			int shortfall = CONST.PRICE_SPEC[value] - Upgrade.GetCoins();
+			InputManager.Interface.notEnoughBuy.action = IF_ACTION.BUY_COINS;
 			for (int j = 4; j >= 0; j--) {
-				if (i <= CONST.PRICE_COINS[j]) {
-					((InterfaceAPvDZ)InputManager.Interface).notEnoughBuy.value = j;
+				if (shortfall <= CONST.PRICE_COINS[j]) {
+					InputManager.Interface.notEnoughBuy.value = j;
 					ShopStat.NotEnough((STAT_COIN)j);
-					((InterfaceAPvDZ)InputManager.Interface).notEnoughText.SetText(arr[0] + i + arr[1] + "\n" + arr[2] + CONST.PRICE_COINS[j] + arr[3]);
+					InputManager.Interface.notEnoughText.SetText(arr[0] + shortfall + arr[1] + "\n" + arr[2] + CONST.PRICE_COINS[j] + arr[3]);
 				}
 			}
 		}
-		((InterfaceAPvDZ)InputManager.Interface).notEnoughClose.menuID = (fromShop ? IF_MENU_ID.EQUIPMENT : IF_MENU_ID.GAME);
-		((InterfaceAPvDZ)InputManager.Interface).notEnoughClose.value = (fromShop ? -1 : 3);
-		((InterfaceAPvDZ)InputManager.Interface).ChangeBack(fromShop ? false : true);
+		InputManager.Interface.notEnoughClose.menuID = (fromShop ? IF_MENU_ID.EQUIPMENT : IF_MENU_ID.GAME);
+		InputManager.Interface.notEnoughClose.value = (fromShop ? -1 : 3);
+		InputManager.Interface.ChangeBack(fromShop ? false : true);
 		return false;
 	}
 
@@ -239,10 +239,10 @@ public class ShopLogic {
 		ShopStat.CloseNotEnough();
 	}
 
-	public static void RestoreUpgrade(int notEnoughtGroup) {
+	public static void RestoreUpgrade(int index) {
 		// This maps the caller's index to a group: 0 gives 1, 1 gives 2, 2 gives 0. Any other
 		// index throws.
-		ShopLogic.notEnoughtGroup = new int[] { 1, 2, 0 }[notEnoughtGroup];
+		notEnoughtGroup = new int[] { 1, 2, 0 }[index];
 		IF_Menu.Activate(IF_MENU_ID.DEFERRED_VIEW, true);
 	}
 
@@ -252,22 +252,22 @@ public class ShopLogic {
 		if (value == 7 || (value >= 8 && value <= 10)) {
 			IF_Interface.menuID = IF_MENU_ID.BUY_COINS;
 			IF_Menu.Activate(IF_MENU_ID.ACCEPT, true);
-			((InterfaceAPvDZ)InputManager.Interface).successBack.menuID = IF_MENU_ID.UNDEFINED;
-			((InterfaceAPvDZ)InputManager.Interface).successBack.action = (value == 7 ? IF_ACTION.BATTLE : IF_ACTION.TO_MAP);
+			InputManager.Interface.successBack.menuID = IF_MENU_ID.UNDEFINED;
+			InputManager.Interface.successBack.action = (value == 7 ? IF_ACTION.BATTLE : IF_ACTION.TO_MAP);
 			if (value == 7) {
-				((InterfaceAPvDZ)InputManager.Interface).successText[0].SetText(LocalizedTexts.values[56].values[(int)Localization_APvDZ.language]);
-				((InterfaceAPvDZ)InputManager.Interface).successText[1].SetText(LocalizedTexts.values[58].values[(int)Localization_APvDZ.language]);
+				InputManager.Interface.successText[0].SetText(LocalizedTexts.values[56].values[(int)Localization_APvDZ.language]);
+				InputManager.Interface.successText[1].SetText(LocalizedTexts.values[58].values[(int)Localization_APvDZ.language]);
 			} else {
-				((InterfaceAPvDZ)InputManager.Interface).successText[0].SetText(LocalizedTexts.values[69].values[(int)Localization_APvDZ.language]);
-				((InterfaceAPvDZ)InputManager.Interface).successText[1].SetText(LocalizedTexts.values[70].values[(int)Localization_APvDZ.language]);
+				InputManager.Interface.successText[0].SetText(LocalizedTexts.values[69].values[(int)Localization_APvDZ.language]);
+				InputManager.Interface.successText[1].SetText(LocalizedTexts.values[70].values[(int)Localization_APvDZ.language]);
 			}
-			((InterfaceAPvDZ)InputManager.Interface).successText[2].SetText(string.Empty);
-			((InterfaceAPvDZ)InputManager.Interface).successIcon[0].SetIndex(3);
-			((InterfaceAPvDZ)InputManager.Interface).successIcon[1].SetIndex(7);
-			((InterfaceAPvDZ)InputManager.Interface).successIcon[2].SetIndex(value == 7 ? 11 : 12);
-			((InterfaceAPvDZ)InputManager.Interface).successIcon[3].SetIndex(6);
-			((InterfaceAPvDZ)InputManager.Interface).successIcon[4].SetIndex(1);
-			((InterfaceAPvDZ)InputManager.Interface).successIcon[5].SetIndex(2);
+			InputManager.Interface.successText[2].SetText(string.Empty);
+			InputManager.Interface.successIcon[0].SetIndex(3);
+			InputManager.Interface.successIcon[1].SetIndex(7);
+			InputManager.Interface.successIcon[2].SetIndex(value == 7 ? 11 : 12);
+			InputManager.Interface.successIcon[3].SetIndex(6);
+			InputManager.Interface.successIcon[4].SetIndex(1);
+			InputManager.Interface.successIcon[5].SetIndex(2);
 			if (value == 7) {
 				Upgrade.Unlock();
 			} else {
@@ -278,37 +278,36 @@ public class ShopLogic {
 		// Values 5 and 6 only show a confirmation. Nothing is granted here.
 		if (value == 5 || value == 6) {
 			IF_Menu.Activate(IF_MENU_ID.ACCEPT, true);
-			((InterfaceAPvDZ)InputManager.Interface).successBack.menuID = IF_MENU_ID.BUY_COUNT;
-			((InterfaceAPvDZ)InputManager.Interface).successBack.action = IF_ACTION.UNDEFINED;
-			((InterfaceAPvDZ)InputManager.Interface).successText[0].SetText(LocalizedTexts.values[65].values[(int)Localization_APvDZ.language]);
-			((InterfaceAPvDZ)InputManager.Interface).successText[1].SetText(LocalizedTexts.values[66].values[(int)Localization_APvDZ.language]);
-			((InterfaceAPvDZ)InputManager.Interface).successText[2].SetText(string.Empty);
-			((InterfaceAPvDZ)InputManager.Interface).successIcon[0].SetIndex(3);
-			((InterfaceAPvDZ)InputManager.Interface).successIcon[1].SetIndex(7);
-			((InterfaceAPvDZ)InputManager.Interface).successIcon[2].SetIndex(9);
-			((InterfaceAPvDZ)InputManager.Interface).successIcon[3].SetIndex(6);
-			((InterfaceAPvDZ)InputManager.Interface).successIcon[4].SetIndex(1);
-			((InterfaceAPvDZ)InputManager.Interface).successIcon[5].SetIndex(2);
+			InputManager.Interface.successBack.menuID = IF_MENU_ID.BUY_COUNT;
+			InputManager.Interface.successBack.action = IF_ACTION.UNDEFINED;
+			InputManager.Interface.successText[0].SetText(LocalizedTexts.values[65].values[(int)Localization_APvDZ.language]);
+			InputManager.Interface.successText[1].SetText(LocalizedTexts.values[66].values[(int)Localization_APvDZ.language]);
+			InputManager.Interface.successText[2].SetText(string.Empty);
+			InputManager.Interface.successIcon[0].SetIndex(3);
+			InputManager.Interface.successIcon[1].SetIndex(7);
+			InputManager.Interface.successIcon[2].SetIndex(9);
+			InputManager.Interface.successIcon[3].SetIndex(6);
+			InputManager.Interface.successIcon[4].SetIndex(1);
+			InputManager.Interface.successIcon[5].SetIndex(2);
 			return;
 		}
 		// Only values 0 to 4 reach this point, since PRICE_COINS is indexed by the pack.
-		var price = CONST.PRICE_COINS[value];
-		Upgrade.AddCoins(price);
+		Upgrade.AddCoins(CONST.PRICE_COINS[value]);
 		// With a pending item, the coins are added first, then that item's purchase is retried,
 		// which may open the not-enough popup again.
 		if (notEnoughtGroup == 0) {
 			IF_Menu.Activate(IF_MENU_ID.ACCEPT, true);
-			((InterfaceAPvDZ)InputManager.Interface).successBack.menuID = IF_MENU_ID.SHOP_COINS;
+			InputManager.Interface.successBack.menuID = IF_MENU_ID.SHOP_COINS;
 			var arr = ShopDesc.list[value + 21].description[(int)Localization_APvDZ.language].Split('\n');
-			((InterfaceAPvDZ)InputManager.Interface).successText[0].SetText(arr[0]);
-			((InterfaceAPvDZ)InputManager.Interface).successText[1].SetText(arr[1]);
-			((InterfaceAPvDZ)InputManager.Interface).successText[2].SetText(string.Empty);
-			((InterfaceAPvDZ)InputManager.Interface).successIcon[0].SetIndex(3);
-			((InterfaceAPvDZ)InputManager.Interface).successIcon[1].SetIndex(7);
-			((InterfaceAPvDZ)InputManager.Interface).successIcon[2].SetIndex(10);
-			((InterfaceAPvDZ)InputManager.Interface).successIcon[3].SetIndex(value);
-			((InterfaceAPvDZ)InputManager.Interface).successIcon[4].SetIndex(1);
-			((InterfaceAPvDZ)InputManager.Interface).successIcon[5].SetIndex(2);
+			InputManager.Interface.successText[0].SetText(arr[0]);
+			InputManager.Interface.successText[1].SetText(arr[1]);
+			InputManager.Interface.successText[2].SetText(string.Empty);
+			InputManager.Interface.successIcon[0].SetIndex(3);
+			InputManager.Interface.successIcon[1].SetIndex(7);
+			InputManager.Interface.successIcon[2].SetIndex(10);
+			InputManager.Interface.successIcon[3].SetIndex(value);
+			InputManager.Interface.successIcon[4].SetIndex(1);
+			InputManager.Interface.successIcon[5].SetIndex(2);
 		} else if (notEnoughtGroup == 1) {
 			BuyPlant(notEnoughtValue);
 		} else if (notEnoughtGroup == 2) {
@@ -324,7 +323,7 @@ public class ShopLogic {
 		// The group is cleared after the resume, so a further coin purchase does not retry the
 		// same item.
 		notEnoughtGroup = 0;
-		((InterfaceAPvDZ)InputManager.Interface).ChangeBack(false);
+		InputManager.Interface.ChangeBack(false);
 	}
 
 	public static bool IsAnyPurchase() {
@@ -347,40 +346,40 @@ public class ShopLogic {
 			BuyCoins(value);
 		} else {
 			IF_Menu.Activate(IF_MENU_ID.CANCEL_PURCHASE, true);
-			((InterfaceAPvDZ)InputManager.Interface).failTexts[0].SetText(((InterfaceAPvDZ)InputManager.Interface).failTexts[0].text);
-			((InterfaceAPvDZ)InputManager.Interface).failTexts[1].SetText(((InterfaceAPvDZ)InputManager.Interface).failTexts[1].text);
-			((InterfaceAPvDZ)InputManager.Interface).failBack.popup = false;
+			InputManager.Interface.failTexts[0].SetText(InputManager.Interface.failTexts[0].text);
+			InputManager.Interface.failTexts[1].SetText(InputManager.Interface.failTexts[1].text);
+			InputManager.Interface.failBack.popup = false;
 			if (notEnoughtGroup == 0) {
-				((InterfaceAPvDZ)InputManager.Interface).failBack.menuID = IF_MENU_ID.SHOP_COINS;
-				((InterfaceAPvDZ)InputManager.Interface).failBack.action = IF_ACTION.UNDEFINED;
+				InputManager.Interface.failBack.menuID = IF_MENU_ID.SHOP_COINS;
+				InputManager.Interface.failBack.action = IF_ACTION.UNDEFINED;
 			} else if (notEnoughtGroup == 1 || notEnoughtGroup == 4) {
-				((InterfaceAPvDZ)InputManager.Interface).failBack.menuID = IF_MENU_ID.SHOP;
-				((InterfaceAPvDZ)InputManager.Interface).failBack.action = IF_ACTION.UNDEFINED;
+				InputManager.Interface.failBack.menuID = IF_MENU_ID.SHOP;
+				InputManager.Interface.failBack.action = IF_ACTION.UNDEFINED;
 			} else if (notEnoughtGroup == 2) {
-				((InterfaceAPvDZ)InputManager.Interface).failBack.menuID = IF_MENU_ID.EQUIPMENT;
-				((InterfaceAPvDZ)InputManager.Interface).failBack.action = IF_ACTION.UNDEFINED;
+				InputManager.Interface.failBack.menuID = IF_MENU_ID.EQUIPMENT;
+				InputManager.Interface.failBack.action = IF_ACTION.UNDEFINED;
 			} else if (notEnoughtGroup == 5) {
 				// Reading IF_Menu.active.id assumes a menu is active. From the upgrade screen the
 				// user goes on to the next level.
 				if (IF_Menu.active.id != IF_MENU_ID.UPGRADE) {
-					((InterfaceAPvDZ)InputManager.Interface).failBack.menuID = IF_MENU_ID.BUY_COINS;
-					((InterfaceAPvDZ)InputManager.Interface).failBack.action = IF_ACTION.UNDEFINED;
+					InputManager.Interface.failBack.menuID = IF_MENU_ID.BUY_COINS;
+					InputManager.Interface.failBack.action = IF_ACTION.UNDEFINED;
 				} else {
-					((InterfaceAPvDZ)InputManager.Interface).failBack.menuID = IF_MENU_ID.TOTAL;
-					((InterfaceAPvDZ)InputManager.Interface).failBack.action = IF_ACTION.NEXT_LEVEL;
-					((InterfaceAPvDZ)InputManager.Interface).failBack.value = 1;
+					InputManager.Interface.failBack.menuID = IF_MENU_ID.TOTAL;
+					InputManager.Interface.failBack.action = IF_ACTION.NEXT_LEVEL;
+					InputManager.Interface.failBack.value = 1;
 				}
 			} else if (notEnoughtGroup == 6) {
-				((InterfaceAPvDZ)InputManager.Interface).failBack.menuID = IF_MENU_ID.BUY_COUNT;
-				((InterfaceAPvDZ)InputManager.Interface).failBack.action = IF_ACTION.UNDEFINED;
+				InputManager.Interface.failBack.menuID = IF_MENU_ID.BUY_COUNT;
+				InputManager.Interface.failBack.action = IF_ACTION.UNDEFINED;
 			} else if (notEnoughtGroup == 7) {
-				((InterfaceAPvDZ)InputManager.Interface).failBack.menuID = IF_MENU_ID.UPGRADE_LOG;
-				((InterfaceAPvDZ)InputManager.Interface).failBack.action = IF_ACTION.UNDEFINED;
-				((InterfaceAPvDZ)InputManager.Interface).failBack.popup = true;
+				InputManager.Interface.failBack.menuID = IF_MENU_ID.UPGRADE_LOG;
+				InputManager.Interface.failBack.action = IF_ACTION.UNDEFINED;
+				InputManager.Interface.failBack.popup = true;
 			} else {
-				((InterfaceAPvDZ)InputManager.Interface).failBack.menuID = IF_MENU_ID.GAME;
-				((InterfaceAPvDZ)InputManager.Interface).failBack.action = IF_ACTION.GO_TO_EQUIP;
-				((InterfaceAPvDZ)InputManager.Interface).failBack.value = 1;
+				InputManager.Interface.failBack.menuID = IF_MENU_ID.GAME;
+				InputManager.Interface.failBack.action = IF_ACTION.GO_TO_EQUIP;
+				InputManager.Interface.failBack.value = 1;
 			}
 		}
 		notEnoughtGroup = 0;
