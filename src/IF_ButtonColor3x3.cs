@@ -4,7 +4,7 @@ using UnityEngine;
 [RequireComponent(typeof(MeshFilter))]
 public class IF_ButtonColor3x3 : IF_ButtonColor3x1
 {
-	public const float MAGIC_NUMBER=0.01f;
+	public const float UNITS_PER_PIXEL=0.01f;
 
 	public Vector2 center=new Vector2(0.5f, 0.5f);
 	public Vector2 centerSize;
@@ -26,7 +26,7 @@ public class IF_ButtonColor3x3 : IF_ButtonColor3x1
 	public override void Init(Vector2 center, Vector2 size, int depth) {
 		// The fields are read: subclasses adjust size and stretchSize before calling this.
 		base.Init(center, this.size, depth);
-		stretchSize*=MAGIC_NUMBER;
+		stretchSize*=UNITS_PER_PIXEL;
 		float[] xs=Split(_center.x-stretchSize.x*0.5f, stretchSize.x, this.center.x, centerSize.x);
 		float[] ys=Split(-_center.y+stretchSize.y*0.5f, -stretchSize.y, this.center.y, centerSize.y);
 		_vertices=new Vector3[16];

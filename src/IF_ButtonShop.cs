@@ -145,7 +145,7 @@ public class IF_ButtonShop : IF_ButtonColor3x3
 		base.Init(center, size, depth);
 		// Scaling happens once per Init; OnEnableM and OnEnable return early while smallSize is
 		// still above 1.
-		smallSize*=MAGIC_NUMBER;
+		smallSize*=UNITS_PER_PIXEL;
 
 		if(descriptionFull!=null) {
 			descriptionFull.renderer.enabled=false;
@@ -307,15 +307,15 @@ public class IF_ButtonShop : IF_ButtonColor3x3
 	}
 	private void SetSize(float value) {
 		// Moves the lower eight vertices so the gap from vertex 1 to vertex 8 equals value.
-		float _s=_vertices[1].y-_vertices[8].y;
-		_vertices[8].y+=_s-value;
-		_vertices[9].y+=_s-value;
-		_vertices[10].y+=_s-value;
-		_vertices[11].y+=_s-value;
-		_vertices[12].y+=_s-value;
-		_vertices[13].y+=_s-value;
-		_vertices[14].y+=_s-value;
-		_vertices[15].y+=_s-value;
+		float height=_vertices[1].y-_vertices[8].y;
+		_vertices[8].y+=height-value;
+		_vertices[9].y+=height-value;
+		_vertices[10].y+=height-value;
+		_vertices[11].y+=height-value;
+		_vertices[12].y+=height-value;
+		_vertices[13].y+=height-value;
+		_vertices[14].y+=height-value;
+		_vertices[15].y+=height-value;
 		AssignMesh();
 	}
 	public override void Click () {

@@ -55,7 +55,7 @@ public class IF_ButtonVideo : IF_ButtonColor3x3
 
 		base.Init(center, size, depth);
 		// Scaled once; later OnEnableM calls return early as long as smallSize stays above 1.
-		smallSize*=MAGIC_NUMBER;
+		smallSize*=UNITS_PER_PIXEL;
 
 		SetSize(smallSize);
 		if(button!=null) {
@@ -119,16 +119,11 @@ public class IF_ButtonVideo : IF_ButtonColor3x3
 		}
 		SetRectUV(inactiveRect);
 		
-		// Only picks between inactive and disabled UVs with the same rules as IF_ButtonShop;
-		// listIndex is computed but not read.
+		// Only picks between inactive and disabled UVs with the same rules as IF_ButtonShop.
 		if(index<7) {
-			int listIndex=index*2;
 			int ueIndex=ue_list[index];
 			int val=Upgrade.GetValue((UPGRADE_ENTITY)ueIndex);
-			if(val>0) {
-				listIndex++;
-			}
-			else if(val<0) {
+			if(val<0) {
 				SetRectUV(disabledRect);
 			}
 		}
@@ -166,15 +161,15 @@ public class IF_ButtonVideo : IF_ButtonColor3x3
 		}
 	}
 	private void SetSize(float value) {
-		float _s=_vertices[1].y-_vertices[8].y;
-		_vertices[8].y+=_s-value;
-		_vertices[9].y+=_s-value;
-		_vertices[10].y+=_s-value;
-		_vertices[11].y+=_s-value;
-		_vertices[12].y+=_s-value;
-		_vertices[13].y+=_s-value;
-		_vertices[14].y+=_s-value;
-		_vertices[15].y+=_s-value;
+		float height=_vertices[1].y-_vertices[8].y;
+		_vertices[8].y+=height-value;
+		_vertices[9].y+=height-value;
+		_vertices[10].y+=height-value;
+		_vertices[11].y+=height-value;
+		_vertices[12].y+=height-value;
+		_vertices[13].y+=height-value;
+		_vertices[14].y+=height-value;
+		_vertices[15].y+=height-value;
 		AssignMesh();
 	}
 	public override void Click () {

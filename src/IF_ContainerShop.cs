@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Vertical list of shop entries with drag, inertia, a scroll bar and at most one expanded entry
-/// (_old).
+/// (_expanded).
 /// </summary>
 public class IF_ContainerShop : IF_Container
 {
@@ -14,7 +14,7 @@ public class IF_ContainerShop : IF_Container
 	private bool _isScrolling;
 	private float _speed;
 	private bool _wasMove;
-	private IF_ButtonShop _old;
+	private IF_ButtonShop _expanded;
 	private Vector2 _oldPosition=Vector2.zero;
 
 	public int clck=-1;
@@ -35,7 +35,7 @@ public class IF_ContainerShop : IF_Container
 		offsetList+=_speed*Time.deltaTime;
 		// Scroll limit in list units: 0.98 per collapsed row plus the last row height, minus the
 		// 3.34 visible height; e.g. 10 rows give -(8.82+0.94-3.34)=-6.42.
-		float limit=-(0.98f*(list.Length-1)+((_old!=null && _old.isSmall>0.5f)?_old.size.y:0.94f)-3.34f);
+		float limit=-(0.98f*(list.Length-1)+((_expanded!=null && _expanded.isSmall>0.5f)?_expanded.size.y:0.94f)-3.34f);
 		offsetList=Mathf.Clamp(offsetList, limit, 0);
 		// Maps offsetList 0..limit onto the scroll handle range 0..2.22.
 		pos.localPosition=-offsetList/limit*2.22f*Vector3.up;
@@ -81,7 +81,7 @@ public class IF_ContainerShop : IF_Container
 		if(CanProcess()) {
 			if(_isScrolling) {
 				float y=-_scroller.GetCenter().y-position.y;
-				float limit=-(0.98f*(list.Length-1)+((_old!=null && _old.isSmall>0.5f)?_old.size.y:0.94f)-3.34f);
+				float limit=-(0.98f*(list.Length-1)+((_expanded!=null && _expanded.isSmall>0.5f)?_expanded.size.y:0.94f)-3.34f);
 				// Scroll bar dragging sets the offset directly and proportionally instead of
 				// adding a delta.
 				offsetList=limit/2.22f*y;
@@ -107,23 +107,23 @@ public class IF_ContainerShop : IF_Container
 			if(btn!=null) {
 				btn.Release(_oldPosition, Vector2.zero);
 				// Collapses the previously expanded entry so only one stays open.
-				if(_old!=null && _old!=btn && _old.isSmall>0.5f) {
-					_old.Click();
+				if(_expanded!=null && _expanded!=btn && _expanded.isSmall>0.5f) {
+					_expanded.Click();
 				}
-				if(btn.isSmall>0.5) {
-					_old=btn;
+				if(btn.isSmall>0.5f) {
+					_expanded=btn;
 					// Updates positions now so the scroll correction below uses the new layout,
 					// bringing the opened entry fully into view.
 					Update();
-					if(_old.transform.position.y>0) {
-						offsetList+=_old.transform.position.y;
+					if(_expanded.transform.position.y>0) {
+						offsetList+=_expanded.transform.position.y;
 					}
-					else if(_old.transform.position.y-_old.size.y+3.34f<0) {
-						offsetList+=_old.transform.position.y-_old.size.y+3.34f;
+					else if(_expanded.transform.position.y-_expanded.size.y+3.34f<0) {
+						offsetList+=_expanded.transform.position.y-_expanded.size.y+3.34f;
 					}
 				}
 				else {
-					_old=null;
+					_expanded=null;
 				}
 			}
 		}
@@ -135,20 +135,20 @@ public class IF_ContainerShop : IF_Container
 	}
 	public void OnEnable() {
 		offsetList=0;
-		_old=null;
+		_expanded=null;
 		for(int i=0; i<list.Length; i++) {
 			IF_ButtonShop shop=list[i];
 			shop.OnEnableM();
 			// clck reopens one entry on enable; OnDisable resets it to -1.
 			if(i==clck) {
-				_old=shop;
-				_old.Click();
+				_expanded=shop;
+				_expanded.Click();
 				Update();
-				if(_old.transform.position.y>0) {
-					offsetList+=_old.transform.position.y;
+				if(_expanded.transform.position.y>0) {
+					offsetList+=_expanded.transform.position.y;
 				}
-				else if(_old.transform.position.y-_old.size.y+3.34f<0) {
-					offsetList+=_old.transform.position.y-_old.size.y+3.34f;
+				else if(_expanded.transform.position.y-_expanded.size.y+3.34f<0) {
+					offsetList+=_expanded.transform.position.y-_expanded.size.y+3.34f;
 				}
 			}
 		}

@@ -11,7 +11,7 @@ public class IF_ElementSized : MonoBehaviour
 		return _center;
 	}
 	public virtual void Init(Vector2 center, Vector2 size, int depth) {
-		this.size=size*IF_ButtonColor3x3.MAGIC_NUMBER;
+		this.size=size*IF_ButtonColor3x3.UNITS_PER_PIXEL;
 		_center=center+new Vector2(0, this.size.y*0.5f);
 	}
 	public virtual bool HitTest(Vector2 position) {

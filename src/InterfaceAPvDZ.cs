@@ -148,8 +148,7 @@ public class InterfaceAPvDZ : IF_Interface
 	{
 		// Stored inverted, so an input of 0.25 becomes a target of 0.75; inputs outside 0..1 are
 		// clamped first.
-		value = 1f - Mathf.Clamp(value, 0f, 1f);
-		_progressTarget = value;
+		_progressTarget = 1f - Mathf.Clamp(value, 0f, 1f);
 	}
 
 	private void Update()
@@ -180,7 +179,7 @@ public class InterfaceAPvDZ : IF_Interface
 			offset.x -= 0.25f * Time.deltaTime;
 			// Wraps the mask offset back into 0..1 so it scrolls continuously without growing
 			// without bound.
-			if (offset.x <= 0d)
+			if (offset.x <= 0f)
 			{
 				offset.x += 1f;
 			}
@@ -275,9 +274,9 @@ public class InterfaceAPvDZ : IF_Interface
 		{
 			progresses[0].transform.parent.parent.localPosition = Vector3.right * 100f;
 			int carrotCount = 0;
-			foreach (EnemyAppearance appe in GameLogic.enemyAppearances)
+			foreach (EnemyAppearance appearance in GameLogic.enemyAppearances)
 			{
-				if (appe.enemyType == ENEMY_TYPE.CARROT)
+				if (appearance.enemyType == ENEMY_TYPE.CARROT)
 					carrotCount++;
 			}
 			carrots.Init(carrotCount);
@@ -326,7 +325,7 @@ public class InterfaceAPvDZ : IF_Interface
 				icon.SetIndex(1 - val);
 			}
 		}
-		AudioListener.volume = 1f * val;
+		AudioListener.volume = val;
 	}
 
 	public override void OnLevelWasLoaded(int level)
@@ -405,12 +404,12 @@ public class InterfaceAPvDZ : IF_Interface
 	{
 		// The badge and its parent background show only when at least one shop item is affordable
 		// with the current coins.
-		int avaliable = Upgrade.GetShopEnabledCount(Upgrade.GetCoins());
-		if (avaliable > 0)
+		int available = Upgrade.GetShopEnabledCount(Upgrade.GetCoins());
+		if (available > 0)
 		{
 			foreach (IF_Text text in shopEnabledCount)
 			{
-				text.SetText("" + avaliable);
+				text.SetText("" + available);
 				text.transform.parent.renderer.enabled = true;
 			}
 		}
@@ -599,12 +598,12 @@ public class InterfaceAPvDZ : IF_Interface
 			ShopDesc.list[23].description[(int)Localization_APvDZ.language].Split('\n')[0],
 			ShopDesc.list[24].description[(int)Localization_APvDZ.language].Split('\n')[0],
 			ShopDesc.list[25].description[(int)Localization_APvDZ.language].Split('\n')[0],
-			LocalizedTexts.values[65].values[(int)Localization_APvDZ.language].ToString(),
-			LocalizedTexts.values[65].values[(int)Localization_APvDZ.language].ToString(),
-			LocalizedTexts.values[56].values[(int)Localization_APvDZ.language].ToString(),
-			LocalizedTexts.values[69].values[(int)Localization_APvDZ.language].ToString(),
-			LocalizedTexts.values[69].values[(int)Localization_APvDZ.language].ToString(),
-			LocalizedTexts.values[69].values[(int)Localization_APvDZ.language].ToString()
+			LocalizedTexts.values[65].values[(int)Localization_APvDZ.language],
+			LocalizedTexts.values[65].values[(int)Localization_APvDZ.language],
+			LocalizedTexts.values[56].values[(int)Localization_APvDZ.language],
+			LocalizedTexts.values[69].values[(int)Localization_APvDZ.language],
+			LocalizedTexts.values[69].values[(int)Localization_APvDZ.language],
+			LocalizedTexts.values[69].values[(int)Localization_APvDZ.language]
 		}[value]);
 		choiceDescription.SetText(new string[]{
 			ShopDesc.list[21].description[(int)Localization_APvDZ.language].Split('\n')[1],
@@ -612,12 +611,12 @@ public class InterfaceAPvDZ : IF_Interface
 			ShopDesc.list[23].description[(int)Localization_APvDZ.language].Split('\n')[1],
 			ShopDesc.list[24].description[(int)Localization_APvDZ.language].Split('\n')[1],
 			ShopDesc.list[25].description[(int)Localization_APvDZ.language].Split('\n')[1],
-			LocalizedTexts.values[66].values[(int)Localization_APvDZ.language].ToString(),
-			LocalizedTexts.values[66].values[(int)Localization_APvDZ.language].ToString(),
-			LocalizedTexts.values[58].values[(int)Localization_APvDZ.language].ToString(),
-			LocalizedTexts.values[70].values[(int)Localization_APvDZ.language].ToString(),
-			LocalizedTexts.values[70].values[(int)Localization_APvDZ.language].ToString(),
-			LocalizedTexts.values[70].values[(int)Localization_APvDZ.language].ToString()
+			LocalizedTexts.values[66].values[(int)Localization_APvDZ.language],
+			LocalizedTexts.values[66].values[(int)Localization_APvDZ.language],
+			LocalizedTexts.values[58].values[(int)Localization_APvDZ.language],
+			LocalizedTexts.values[70].values[(int)Localization_APvDZ.language],
+			LocalizedTexts.values[70].values[(int)Localization_APvDZ.language],
+			LocalizedTexts.values[70].values[(int)Localization_APvDZ.language]
 		}[value]);
 		// Stored for the handler of the pressed button; it replaces any earlier callback.
 		choiceCallback = callback;

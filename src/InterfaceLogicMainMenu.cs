@@ -88,7 +88,7 @@ public class InterfaceLogicMainMenu : MonoBehaviour
 			if(value >= 0)
 			{
 				// Packed upgrade index with 3 values per entity: 10 gives entity 3, value 1.
-				Upgrade.SetValue((UPGRADE_ENTITY)(value / 3), (byte)(value % 3));
+				Upgrade.SetValue((UPGRADE_ENTITY)(value / 3), value % 3);
 				SetUpgradeText();
 			}
 			break;
