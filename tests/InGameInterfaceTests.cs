@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 17 (waves and progress), 18 (boss and carrots), 19 (hints, achievements), 20 (platform objects).
+// In-game interface: waves and progress, boss and carrots, hints and achievements, platform objects.
 public class InGameInterfaceTests : MenuTest
 {
 	static float[] Dividers()

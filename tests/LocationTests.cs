@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-// Jobs 15 (location select) and 16 (choice dialog).
+// Location select and the choice dialog.
 public class LocationTests : MenuTest
 {
 	List<int> calls = new List<int>();

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 1 (missions), 2 (sound), 7 (debug and cheats), 8 (other buttons), 10 (menu start).
+// Main menu: missions, sound, debug and cheats, the other buttons, the menu start.
 public class MainMenuTests : MenuTest
 {
 	List<int> calls = new List<int>();

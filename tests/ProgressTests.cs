@@ -2,7 +2,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-// Jobs 21 (achievements) and 22 (level points).
+// Achievements and level points.
 public class ProgressTests : GameTest
 {
 	static string Key(string name, string field)

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 6 (store purchases, billing stand-in), 9 (video for 300 coins), 14 (shop statistics).
+// Store purchases (billing stand-in), the video for 300 coins and the shop statistics.
 public class PurchaseFlowTests : MenuTest
 {
 	static bool StoreCalled()

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 3 (plants), 4 (specs), 5 (supers), 11 (shop list), 12 (shop entries), 13 (badge, coin labels, ShowNeedSpec).
+// Shop: plants, specs, supers, the shop list, shop entries, the badge, coin labels and ShowNeedSpec.
 public class ShopTests : MenuTest
 {
 	static IF_ContainerShop List { get { return UI.shopContainer; } }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-// Jobs 25 (Facebook wall post) and 26 (native alert).
+// Facebook wall post and the native alert.
 public class SocialTests : GameTest
 {
 	List<bool> posts = new List<bool>();

@@ -3,7 +3,7 @@ using com.amazon.device.iap.cpt;
 using UnityEngine;
 using Xunit;
 
-// Jobs 23 (store layer over the Google billing stand-in) and 24 (Amazon purchase).
+// The store layer over the Google billing stand-in, and the Amazon purchase.
 public class StoreTests : GameTest
 {
 	List<string> answers = new List<string>();
